@@ -1,0 +1,12 @@
+/// <summary>
+/// Gold pack sizes; order defines the integer each pack maps to.
+/// </summary>
+public enum GoldPack
+{
+    Pack25,
+    Pack50,
+    Pack100,
+    Pack200,
+    Pack500,
+    Pack1000
+}

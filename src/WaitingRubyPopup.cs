@@ -1,0 +1,61 @@
+using UnityEngine;
+using System;
+
+public class WaitingRubyPopup : IngamePopup
+{
+    public UIButton BackToShop;
+    private int rubyCount;
+
+    /// <summary>
+    /// Non-null means a waiting popup is already open; a second ShowPopup does nothing.
+    /// </summary>
+    private static WaitingRubyPopup popup;
+
+    public void SetRubies(int get)
+    {
+        this.rubyCount = get;
+    }
+
+    protected override void ManualAwake()
+    {
+        Debug.LogError("WaitingRubyPopup is used without editing? Ask Mallory!");
+        EventDelegate.Set(BackToShop.onClick, delegate ()
+        {
+            Close();
+            BuyScreenNew.ShowPopup(null);
+        });
+    }
+
+    public void UpdateResources()
+    {
+        // Shows a reward and closes only when rubies went up since the popup opened; no change or
+        // a drop keeps waiting.
+        int rubyCountNew = Wealth.Get(WealthType.RUBIES);
+        int diff = rubyCountNew - rubyCount;
+
+        if (diff > 0)
+        {
+            string text = string.Format(Localization.Get("GotRubies"), diff);
+            SmallItemPopup.ShowPopup(IconsHelper.Get(Icons.Ruby, IconSize.Normal), text, null);
+            Close();
+        }
+    }
+
+    public static void ShowPopup(Action onClose = null)
+    {
+        if (popup == null)
+        {
+            Debug.Log("ShowWaitingRubyPopup - instantiating");
+            popup = PrefabLibrary.GetPreloadedPopup(typeof(WaitingRubyPopup)) as WaitingRubyPopup;
+            // Stores the ruby balance at open time as the baseline UpdateResources compares
+            // against.
+            popup.SetRubies(Wealth.Get(WealthType.RUBIES));
+            popup.onClose = onClose;
+            popup.StartAnimation();
+        }
+        else
+        {
+            Debug.Log("ShowWaitingRubyPopup - already exists");
+        }
+    }
+}
