@@ -1,0 +1,8 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Campaigns
+{
+    public LevelConfigAbstract GetLevelByIndex(Campaign campaign, int levelIndex) { return default; }
+}

@@ -1,0 +1,8 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ChainedBonus : Bonus
+{
+    public ChainedBonus(string id, List<Reward> rewards, int days) { }
+}

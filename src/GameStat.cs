@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Boomlagoon.JSON;
+
+public class GameStat
+{
+    public JsonObject SerializeJson() { return default; }
+}

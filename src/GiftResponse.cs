@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class GiftResponse
+{
+    public GiftType type;
+    public string data;
+}

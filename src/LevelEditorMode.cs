@@ -1,0 +1,7 @@
+public enum LevelEditorMode
+{
+    Palette,
+    Shift,
+    Options,
+    Special
+}

@@ -1,0 +1,5 @@
+public enum LostCondition
+{
+    MovesOut,
+    ManualLost
+}

@@ -1,0 +1,3 @@
+using System;
+
+public delegate void OnAdFinished(bool success);

@@ -1,0 +1,10 @@
+public enum PinballScoresType
+{
+    Pulkis,
+    SideBump,
+    MiddleBox,
+    BlueArrowBottom,
+    BottomBorder,
+    SideHole,
+    BlueLED
+}

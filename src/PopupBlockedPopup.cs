@@ -1,0 +1,8 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class PopupBlockedPopup : IngamePopup
+{
+    public static PopupBlockedPopup popupBlockedPopup;
+}

@@ -1,0 +1,7 @@
+public enum PopupKind
+{
+    RateGamePopup,
+    PaymentErrorPopup,
+    BuyScreenNew,
+    NoAdsPopup
+}

@@ -1,0 +1,5 @@
+public enum PrefsKind
+{
+    ShowShortcuts,
+    userAgreementAccepted
+}

@@ -1,0 +1,8 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ReceivedKeyPopup : IngamePopup
+{
+    public static void ShowPopup(GiftResponse gift, List<GiftResponse> gifts, GiftType type, Action onClose) { }
+}

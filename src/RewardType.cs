@@ -1,0 +1,5 @@
+public enum RewardType
+{
+    RUBIES,
+    ITEM
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class RubySetup
+{
+    public int MaxLives;
+    public int RubiesToGoldRatio;
+    public int StarToRubyRatio;
+    public List<GoldPackConfig> GoldExchangeRates;
+    public List<KeyValuePair<int, int>> StarsExchangeRates;
+    public List<SpellKind> GetBoosters() { return default; }
+}

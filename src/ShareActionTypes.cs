@@ -1,0 +1,12 @@
+public enum ShareActionTypes
+{
+    LevelUp,
+    BonusDaily,
+    BonusReferral,
+    BonusPerDay,
+    BonusOneTime,
+    BonusVip,
+    BuyItem,
+    BuyVip,
+    BuyNoAds
+}

@@ -1,0 +1,7 @@
+public enum SpellKind
+{
+    SuperAim,
+    AdditionalBall,
+    ExplosiveBall,
+    AddMoves
+}

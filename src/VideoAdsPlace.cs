@@ -1,0 +1,5 @@
+public enum VideoAdsPlace
+{
+    WinLevelAuto,
+    LoseLevelAuto
+}

@@ -1,0 +1,6 @@
+public enum WinCondition
+{
+    None,
+    Scores,
+    EmptyCells
+}

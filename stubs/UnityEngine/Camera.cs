@@ -1,0 +1,79 @@
+// Stand-in for UnityEngine's Camera (plain, not Unity): an orthographic, unrotated view at its transform's position that converts points.
+using System.Linq;
+
+namespace UnityEngine
+{
+    public sealed class Camera : Behaviour
+    {
+        private static Camera chosenMain;
+
+        // Kept as given; the conversions are always orthographic.
+        public bool orthographic { get; set; } = true;
+        public float orthographicSize { get; set; } = 5f;
+        public float aspect { get { return Screen.width / (float)Screen.height; } }
+
+        // The camera marked by SetMain while it is alive and active, else the first enabled camera on an active scene object.
+        public static Camera main
+        {
+            get
+            {
+                if (chosenMain != null && chosenMain.enabled && chosenMain.gameObject.activeInHierarchy)
+                {
+                    return chosenMain;
+                }
+                return Object.AllSceneComponents().OfType<Camera>().FirstOrDefault(c => c.enabled && c.gameObject.activeInHierarchy);
+            }
+        }
+
+        public static void SetMain(Camera camera)
+        {
+            chosenMain = camera;
+        }
+
+        internal static void ResetState()
+        {
+            chosenMain = null;
+        }
+
+        public Vector3 WorldToViewportPoint(Vector3 position)
+        {
+            Vector3 p = transform.position;
+            float height = 2f * orthographicSize, width = height * aspect;
+            return new Vector3((position.x - p.x) / width + 0.5f, (position.y - p.y) / height + 0.5f, position.z - p.z);
+        }
+
+        public Vector3 ViewportToWorldPoint(Vector3 position)
+        {
+            Vector3 p = transform.position;
+            float height = 2f * orthographicSize, width = height * aspect;
+            return new Vector3(p.x + (position.x - 0.5f) * width, p.y + (position.y - 0.5f) * height, p.z + position.z);
+        }
+
+        public Vector3 ViewportToScreenPoint(Vector3 position)
+        {
+            return new Vector3(position.x * Screen.width, position.y * Screen.height, position.z);
+        }
+
+        public Vector3 ScreenToViewportPoint(Vector3 position)
+        {
+            return new Vector3(position.x / Screen.width, position.y / Screen.height, position.z);
+        }
+
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            return ViewportToScreenPoint(WorldToViewportPoint(position));
+        }
+
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            return ViewportToWorldPoint(ScreenToViewportPoint(position));
+        }
+
+        // Starts at the screen point's world position at the camera's depth and looks along +z.
+        public Ray ScreenPointToRay(Vector3 position)
+        {
+            Vector3 world = ScreenToWorldPoint(position);
+            return new Ray(new Vector3(world.x, world.y, transform.position.z), new Vector3(0f, 0f, 1f));
+        }
+    }
+}

@@ -1,0 +1,31 @@
+// Stand-in for UnityEngine's Collider2D (plain, not Unity): a shape on a GameObject that Physics2D tests for overlaps and rays.
+namespace UnityEngine
+{
+    public class Collider2D : Behaviour
+    {
+        public bool isTrigger;
+        public Vector2 offset;
+
+        // The Rigidbody2D on this object or the nearest parent that has one.
+        public Rigidbody2D attachedRigidbody
+        {
+            get
+            {
+                for (Transform t = transform; t != null; t = t.parent)
+                {
+                    Rigidbody2D body = t.GetComponent<Rigidbody2D>();
+                    if (body != null)
+                    {
+                        return body;
+                    }
+                }
+                return null;
+            }
+        }
+
+        internal Vector2 WorldCenter
+        {
+            get { return transform.TransformPoint(new Vector3(offset.x, offset.y, 0f)); }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for UnityEngine's ExecuteInEditMode attribute (plain, not Unity): a marker with no effect here.
+using System;
+
+namespace UnityEngine
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ExecuteInEditMode : Attribute
+    {
+    }
+}
