@@ -295,11 +295,8 @@ namespace UnityEngine
         {
             foreach (GameObject go in all.ToArray())
             {
-                if (!go.isPrefab)
-                {
-                    go.isDestroyed = true;
-                    go.components.ForEach(c => c.isDestroyed = true);
-                }
+                go.isDestroyed = true;
+                go.components.ForEach(c => c.isDestroyed = true);
             }
             all.Clear();
         }

@@ -67,6 +67,7 @@ namespace UnityEngine
             Physics2D.ResetState();
             Camera.ResetState();
             GUI.ResetState();
+            UnityEngine.Advertisements.Advertisement.ResetState();
             frameCount = 0;
         }
     }

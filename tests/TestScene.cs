@@ -1,0 +1,53 @@
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+using System.IO;
+using UnityEngine;
+
+/// <summary>
+/// What every test starts from: a clean engine, a fresh PlayerPrefs file, the project settings, and a
+/// GUI scene holder with its UI root and camera, as the game's scenes hold them.
+/// </summary>
+public static class TestScene
+{
+    public static GuiBasePrefabs Ui()
+    {
+        Host.Reset();
+        PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "game-tests-" + System.Guid.NewGuid().ToString("N") + ".json");
+        PlayerPrefs.DeleteAll();
+        The.config = null;
+        GlobalSetup.projectConfig = null;
+        GlobalSetup.CheckProjectSettings();
+        GameObject holder = new GameObject("GuiBasePrefabs");
+        holder.SetActive(false);
+        GuiBasePrefabs prefabs = holder.AddComponent<GuiBasePrefabs>();
+        prefabs.GuiCamera = Child<Camera>(holder, "GuiCamera");
+        prefabs.uiRoot2D = Child<UIRoot>(holder, "UIRoot");
+        GuiBase.GuiPrefabs = null;
+        holder.SetActive(true);
+        return prefabs;
+    }
+
+    /// <summary>
+    /// A popup prefab of type T, registered in PrefabLibrary as the game scene's prefabConfig list would.
+    /// </summary>
+    public static T Popup<T>() where T : IngamePopup
+    {
+        T popup = GameObject.CreatePrefab(typeof(T).Name).AddComponent(typeof(T)) as T;
+        PrefabLibrary.Add(new System.Collections.Generic.List<PrefabConfig> { new PrefabConfig { popup = popup } });
+        return popup;
+    }
+
+    public static T Child<T>(GameObject parent, string name) where T : Component
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        return go.AddComponent(typeof(T)) as T;
+    }
+
+    public static void Frames(int count, float deltaTime = 1f / 30f)
+    {
+        for (int i = 0; i < count; i++) Host.Frame(deltaTime);
+    }
+}
