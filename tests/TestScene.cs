@@ -1,9 +1,8 @@
+using System.IO;
+using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-using System.IO;
-using UnityEngine;
 
 /// <summary>
 /// What every test starts from: a clean engine, a fresh PlayerPrefs file, the project settings, and a
