@@ -1,10 +1,14 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public abstract class LevelConfigAbstract : MonoBehaviour
 {
     public int Index;
     public WinCondition WinCondition;
-    public LevelRequirements GetRequirements() { return default; }
+    public LevelRequirements requirements = new LevelRequirements();
+
+    public LevelRequirements GetRequirements()
+    {
+        return requirements;
+    }
 }

@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
-using UnityEngine;
 
+/// <summary>
+/// Project settings: feature flags and the service keys (empty keys leave a service off).
+/// </summary>
 public class ProjectConfig
 {
+    public List<Flag> flags = new List<Flag>();
     public string adUnitId;
     public string firebaseAPIKey;
     public string firebaseDatabaseURL;
@@ -11,5 +14,9 @@ public class ProjectConfig
     public string googleAppId;
     public string unityVideoAdsGameId;
     public string contentUrl;
-    public bool HasFlag(Flag flag) { return default; }
+
+    public bool HasFlag(Flag flag)
+    {
+        return flags.Contains(flag);
+    }
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class RubySetup
 {
-    public int MaxLives;
+    public int MaxLives = 5;
     public int RubiesToGoldRatio;
     public int StarToRubyRatio;
     public List<GoldPackConfig> GoldExchangeRates;

@@ -1,11 +1,37 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// Scene changes. There are no scenes here: each load logs and records the scene the game asked for, and the
+/// host reads it (QuitGame ends the level scene).
+/// </summary>
 public class ScenesLogic
 {
-    public void LoadStarring() { }
-    public void LoadWorldMapScene(Campaign campaign) { }
-    public void LoadWorldMapSceneOrMenu() { }
-    public void QuitGame() { }
+    public string loadedScene;
+
+    public void LoadStarring()
+    {
+        Load("Starring");
+    }
+
+    public void LoadWorldMapScene(Campaign campaign)
+    {
+        Load("WorldMap " + campaign);
+    }
+
+    public void LoadWorldMapSceneOrMenu()
+    {
+        Load("WorldMapOrMenu");
+    }
+
+    public void QuitGame()
+    {
+        Load("Quit");
+    }
+
+    private void Load(string scene)
+    {
+        loadedScene = scene;
+        Debug.Log("ScenesLogic: load " + scene);
+    }
 }

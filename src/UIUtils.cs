@@ -37,6 +37,10 @@ public static class UIUtils
         action();
     }
 
-    public static void SetEnabled(UIButton button, bool enabled) { }
+    public static void SetEnabled(UIButton button, bool enabled)
+    {
+        button.isEnabled = enabled;
+    }
+
     public static bool IsGameObjectOnScene(GameObject go) { return default; }
 }
