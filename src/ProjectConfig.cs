@@ -14,6 +14,11 @@ public class ProjectConfig
     public string googleAppId;
     public string unityVideoAdsGameId;
     public string contentUrl;
+    public List<VideoAdEvent> adEvents = new List<VideoAdEvent>
+    {
+        new VideoAdEvent { type = AdType.UnityAds, place = VideoAdsPlace.WinLevelAuto },
+        new VideoAdEvent { type = AdType.UnityAds, place = VideoAdsPlace.LoseLevelAuto },
+    };
 
     public bool HasFlag(Flag flag)
     {
