@@ -245,10 +245,6 @@ public class EditorGuiWitch : EditorGui
         GUI.EndScrollView();
     }
 
-    /// <summary>
-    /// Each new row ends up with an empty cell list, because the list filled by the Row constructor
-    /// is replaced.
-    /// </summary>
     public override LevelConfigAbstract CreateNewLevel(int rows = 8, int columns = 8)
     {
         GameObject level = new GameObject("Level");
@@ -258,7 +254,6 @@ public class EditorGuiWitch : EditorGui
         for (int i = 0; i < rows; i++)
         {
             Row row = new Row(i, MaxNumberOfColumns);
-            row.cells = new List<CellConfig>();
 
             cfg.rows.Add(row);
         }

@@ -10,5 +10,6 @@ public class GamePrefabs : MonoBehaviour
     public GameObject[] Bullet;
     public GameObject Back;
     public GameObject GetPrefab(ItemKind itemKind, ColorKind color, bool forEditor) { return default; }
-    public GameObject GetPrefab(CellKind cellKind, bool forEditor) { return default; }
+    // The overlay a cell kind draws over Back; Normal, the only kind, has none.
+    public GameObject GetPrefab(CellKind cellKind, bool forEditor) { return null; }
 }
