@@ -7,5 +7,10 @@ public class GameSetup
     public bool allowScreenShots;
     public bool hasRealCampaignsOnWorldMap;
     public List<Race> AllowedRaces;
-    public bool ShowPremiumAndAdsPopup() { return default; }
+
+    // The premium-and-no-ads offer belongs to projects that show full-screen or banner ads.
+    public bool ShowPremiumAndAdsPopup()
+    {
+        return The.config.HasFlag(Flag.ShowInterstitialAds) || The.config.HasFlag(Flag.ShowBannerAds);
+    }
 }

@@ -1,9 +1,28 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
+using Billing;
 
+/// <summary>
+/// In-app purchases through the app store: prices as the store lists them, and a purchase that grants
+/// only when the store answers paid. A failure shows the payment error popup.
+/// </summary>
 public static class Payments
 {
-    public static string GetItemPriceLocalized(PurchaseKind kind) { return default; }
-    public static void Purchase(PurchaseKind kind) { }
+    public static string GetItemPriceLocalized(PurchaseKind kind)
+    {
+        return Store.GetPrice(kind.ToString());
+    }
+
+    public static void Purchase(PurchaseKind kind)
+    {
+        if (Store.Purchase(kind.ToString()))
+        {
+            Wealth.SetBought(kind);
+            return;
+        }
+        Debug.LogWarning("Purchase failed: " + kind);
+        if (IntegrationCallbacks.ShowPopup != null)
+        {
+            IntegrationCallbacks.ShowPopup(PopupKind.PaymentErrorPopup);
+        }
+    }
 }

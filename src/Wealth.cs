@@ -3,13 +3,29 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The player's wealth (lives, rubies) kept in PlayerPrefs, so it lasts between runs. A new player has
+/// The player's wealth (lives, rubies, the premium and no-ads purchases) kept in PlayerPrefs, so it lasts between runs. A new player has
 /// full lives.
 /// </summary>
 public static class Wealth
 {
-    public static bool IsNoAdsAccount() { return default; }
-    public static bool IsPremiumAccount() { return default; }
+    // Premium takes the ads away too.
+    public static bool IsNoAdsAccount()
+    {
+        return IsPremiumAccount() || PlayerPrefs.GetInt(Key(PurchaseKind.no_ads), 0) == 1;
+    }
+
+    public static bool IsPremiumAccount()
+    {
+        return PlayerPrefs.GetInt(Key(PurchaseKind.premium_account), 0) == 1;
+    }
+
+    // Keeps a paid purchase; only Payments calls it, when the store answered paid.
+    internal static void SetBought(PurchaseKind kind)
+    {
+        PlayerPrefs.SetInt(Key(kind), 1);
+        PlayerPrefs.Save();
+        Debug.Log("Wealth bought " + kind);
+    }
 
     public static int Get(WealthType type)
     {
@@ -33,7 +49,7 @@ public static class Wealth
         Debug.Log("Wealth " + type + " = " + value + " (" + transactionType + ")");
     }
 
-    private static string Key(WealthType type)
+    private static string Key(object type)
     {
         return "wealth." + type;
     }
