@@ -14,9 +14,11 @@ public static class Payments
 
     public static void Purchase(PurchaseKind kind)
     {
-        if (Store.Purchase(kind.ToString()))
+        string productId = kind.ToString();
+        if (Store.Purchase(productId))
         {
             Wealth.SetBought(kind);
+            GameUpdate.Send(new PurchaseEventStat(productId, "USD", double.Parse(Store.GetPrice(productId).Substring(1), System.Globalization.CultureInfo.InvariantCulture)));
             return;
         }
         Debug.LogWarning("Purchase failed: " + kind);
