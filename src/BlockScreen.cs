@@ -1,8 +1,12 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// Covers the screen while the game waits; StopAnimation takes it away.
+/// </summary>
 public class BlockScreen : MonoBehaviour
 {
-    public void StopAnimation() { }
+    public void StopAnimation()
+    {
+        Destroy(gameObject);
+    }
 }

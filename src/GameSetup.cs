@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class GameSetup
 {
-    public bool allowScreenShots;
+    public bool allowScreenShots = true;
     public bool hasRealCampaignsOnWorldMap;
     public List<Race> AllowedRaces;
     public bool ShowPremiumAndAdsPopup() { return default; }

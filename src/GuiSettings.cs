@@ -1,9 +1,14 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
+/// <summary>
+/// The game's GUI settings, one instance for every scene.
+/// </summary>
 public class GuiSettings
 {
+    private static readonly GuiSettings instance = new GuiSettings();
+
     public UIProgressBar smallProgressBarPrefab;
-    public static GuiSettings GetInstance() { return default; }
+
+    public static GuiSettings GetInstance()
+    {
+        return instance;
+    }
 }

@@ -1,7 +1,8 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The notice of a permanent ban: it has no way back into the game.
+/// </summary>
 public class PermanentBanScreen : MonoBehaviour
 {
 

@@ -1,8 +1,13 @@
 using System;
 using System.Collections.Generic;
-using UnityEngine;
 
-public class ReceivedGiftPopup : IngamePopup
+/// <summary>
+/// A friend sent a life; taking it adds one.
+/// </summary>
+public class ReceivedGiftPopup : ConfirmPopup
 {
-    public static void ShowPopup(GiftResponse gift, List<GiftResponse> gifts, GiftType type, Action onClose) { }
+    public static void ShowPopup(GiftResponse gift, List<GiftResponse> gifts, GiftType type, Action onClose)
+    {
+        ShowGift<ReceivedGiftPopup>(gift, gifts, type, () => Wealth.Add(WealthType.LIVES, 1, TransactionType.Gift), onClose);
+    }
 }

@@ -1,8 +1,13 @@
 using System;
 using System.Collections.Generic;
-using UnityEngine;
 
-public class ReceivedKeyPopup : IngamePopup
+/// <summary>
+/// A friend sent a key; it goes to the furthest open level.
+/// </summary>
+public class ReceivedKeyPopup : ConfirmPopup
 {
-    public static void ShowPopup(GiftResponse gift, List<GiftResponse> gifts, GiftType type, Action onClose) { }
+    public static void ShowPopup(GiftResponse gift, List<GiftResponse> gifts, GiftType type, Action onClose)
+    {
+        ShowGift<ReceivedKeyPopup>(gift, gifts, type, () => ProgressLogic.AddKey(ProgressLogic.GetLevelConfig(ProgressLogic.GetMaxUnlockedLevelAndCampaign())), onClose);
+    }
 }

@@ -1,8 +1,13 @@
 using System;
 using System.Collections.Generic;
-using UnityEngine;
 
-public class RequestKeyPopup : IngamePopup
+/// <summary>
+/// A friend asks for a key.
+/// </summary>
+public class RequestKeyPopup : ConfirmPopup
 {
-    public static void ShowPopup(GiftResponse gift, List<GiftResponse> gifts, GiftType type, Action onClose) { }
+    public static void ShowPopup(GiftResponse gift, List<GiftResponse> gifts, GiftType type, Action onClose)
+    {
+        ShowGift<RequestKeyPopup>(gift, gifts, type, null, onClose);
+    }
 }

@@ -19,9 +19,19 @@ public class ScenesLogic
         Load("WorldMap " + campaign);
     }
 
+    /// <summary>
+    /// The world map of the furthest open campaign, or the menu when none is open.
+    /// </summary>
     public void LoadWorldMapSceneOrMenu()
     {
-        Load("WorldMapOrMenu");
+        Campaign campaign = ProgressLogic.GetMaxUnlockedCampaign();
+        if (campaign == Campaign.None) Load("Menu");
+        else LoadWorldMapScene(campaign);
+    }
+
+    public void LoadGameScene()
+    {
+        Load("Game");
     }
 
     public void QuitGame()

@@ -1,8 +1,12 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public static class ScreenSizeListener
 {
-    public static bool IsWide() { return default; }
+    /// <summary>
+    /// A screen wider than tall takes the wide (horizontal) layout.
+    /// </summary>
+    public static bool IsWide()
+    {
+        return Screen.width > Screen.height;
+    }
 }

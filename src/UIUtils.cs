@@ -42,5 +42,11 @@ public static class UIUtils
         button.isEnabled = enabled;
     }
 
-    public static bool IsGameObjectOnScene(GameObject go) { return default; }
+    /// <summary>
+    /// True for a live scene object, false for a prefab.
+    /// </summary>
+    public static bool IsGameObjectOnScene(GameObject go)
+    {
+        return Array.IndexOf(UnityEngine.Object.FindObjectsOfType(typeof(GameObject)), go) >= 0;
+    }
 }
