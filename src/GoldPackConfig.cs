@@ -6,5 +6,12 @@ public class GoldPackConfig
 {
     public int Gold;
     public int Ruby;
-    public int GetBonusGold() { return default; }
+
+    /// <summary>
+    /// The gold of the pack above what its rubies give at RubiesToGoldRatio.
+    /// </summary>
+    public int GetBonusGold()
+    {
+        return Gold - Ruby * The.rubySetup.RubiesToGoldRatio;
+    }
 }

@@ -5,7 +5,57 @@ using UnityEngine;
 public static class Integration
 {
     public static void Init() { }
-    public static bool ConvertRubies(int rubies) { return default; }
-    public static bool ConvertRubiesToStars(int rubies) { return default; }
-    public static bool ConvertRubiestoStarsWithBonus(int stars) { return default; }
+
+    /// <summary>
+    /// Takes the rubies from the player; false and no change when they are short.
+    /// </summary>
+    public static bool SpendRubies(int rubies, TransactionType transactionType)
+    {
+        if (Wealth.Get(WealthType.RUBIES) < rubies)
+        {
+            return false;
+        }
+        Wealth.Consume(WealthType.RUBIES, rubies, transactionType);
+        return true;
+    }
+
+    public static bool ConvertRubies(int rubies)
+    {
+        if (!SpendRubies(rubies, TransactionType.Exchange))
+        {
+            return false;
+        }
+        The.progress.AddGold(rubies * The.rubySetup.RubiesToGoldRatio);
+        return true;
+    }
+
+    public static bool ConvertRubiesToStars(int rubies)
+    {
+        if (!SpendRubies(rubies, TransactionType.Exchange))
+        {
+            return false;
+        }
+        The.progress.AddStars(rubies / The.rubySetup.StarToRubyRatio);
+        return true;
+    }
+
+    /// <summary>
+    /// Buys the star pack of StarsExchangeRates with this many stars for its ruby price.
+    /// </summary>
+    public static bool ConvertRubiestoStarsWithBonus(int stars)
+    {
+        foreach (KeyValuePair<int, int> pack in The.rubySetup.StarsExchangeRates)
+        {
+            if (pack.Key == stars)
+            {
+                if (!SpendRubies(pack.Value, TransactionType.Exchange))
+                {
+                    return false;
+                }
+                The.progress.AddStars(stars);
+                return true;
+            }
+        }
+        return false;
+    }
 }

@@ -1,5 +1,7 @@
 public enum TransactionType
 {
     SpendLife,
-    Cheats
+    Cheats,
+    Exchange,
+    BuyBooster
 }

@@ -4,5 +4,8 @@ using UnityEngine;
 
 public static class UILabelExtensions
 {
-    public static void Localize(this UILabel label, string key) { }
+    public static void Localize(this UILabel label, string key)
+    {
+        label.text = Localization.Get(key);
+    }
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 
-public class WaitingRubyPopup : IngamePopup
+public class WaitingRubyPopup : IngamePopup, IResourcesListener
 {
     public UIButton BackToShop;
     private int rubyCount;
@@ -41,6 +41,30 @@ public class WaitingRubyPopup : IngamePopup
         }
     }
 
+    protected override void BeforeClose()
+    {
+        RemoveResourceListener();
+    }
+
+    public void AddResourceListener()
+    {
+        GuiBase.AddResourceListener(this);
+    }
+
+    public void RemoveResourceListener()
+    {
+        GuiBase.RemoveResourceListener(this);
+    }
+
+    public void AnimateListener()
+    {
+    }
+
+    public ResourceType GetResourceType()
+    {
+        return ResourceType.Rubies;
+    }
+
     public static void ShowPopup(Action onClose = null)
     {
         if (popup == null)
@@ -50,6 +74,7 @@ public class WaitingRubyPopup : IngamePopup
             // Stores the ruby balance at open time as the baseline UpdateResources compares
             // against.
             popup.SetRubies(Wealth.Get(WealthType.RUBIES));
+            popup.AddResourceListener();
             popup.onClose = onClose;
             popup.StartAnimation();
         }

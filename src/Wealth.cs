@@ -31,6 +31,10 @@ public static class Wealth
         PlayerPrefs.SetInt(Key(type), value);
         PlayerPrefs.Save();
         Debug.Log("Wealth " + type + " = " + value + " (" + transactionType + ")");
+        if (type == WealthType.RUBIES)
+        {
+            GuiBase.UpdateResourceListeners(ResourceType.Rubies, transactionType.ToString());
+        }
     }
 
     private static string Key(WealthType type)
