@@ -2,5 +2,7 @@ public enum TransactionType
 {
     SpendLife,
     Cheats,
-    Gift
+    Gift,
+    Exchange,
+    BuyBooster
 }
