@@ -6,6 +6,6 @@ public class GameSetup
 {
     public bool allowScreenShots;
     public bool hasRealCampaignsOnWorldMap;
-    public List<Race> AllowedRaces;
+    public List<Race> AllowedRaces = new List<Race>();
     public bool ShowPremiumAndAdsPopup() { return default; }
 }

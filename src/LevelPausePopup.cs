@@ -1,8 +1,20 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
+/// <summary>
+/// The pause popup of a level; CloseInstance closes the one shown.
+/// </summary>
 public class LevelPausePopup : IngamePopup
 {
-    public static void CloseInstance() { }
+    private static LevelPausePopup instance;
+
+    public static void CloseInstance()
+    {
+        if (instance != null)
+        {
+            instance.Close();
+        }
+    }
+
+    protected override void AfterStartAnimation()
+    {
+        instance = this;
+    }
 }

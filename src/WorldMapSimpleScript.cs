@@ -1,9 +1,19 @@
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The world map inside WorldMapPopup, showing one campaign.
+/// </summary>
 public class WorldMapSimpleScript : MonoBehaviour
 {
-    public void Init() { }
-    public void SetCampaign(Campaign campaign) { }
+    public Campaign campaign;
+
+    public void Init()
+    {
+        gameObject.SetActive(true);
+    }
+
+    public void SetCampaign(Campaign campaign)
+    {
+        this.campaign = campaign;
+    }
 }
