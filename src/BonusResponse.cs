@@ -1,11 +1,20 @@
 using System;
-using System.Collections.Generic;
-using UnityEngine;
 
+/// <summary>
+/// A bonus given to the player: its type, the (zero-based) day of a chain, and the reward: an amount,
+/// or for an item the artifact's name.
+/// </summary>
 public class BonusResponse
 {
     public RewardType rewardType;
     public int day;
     public BonusType bonusType;
-    public ArtifactKind GetArtifactKind() { return default; }
+    public int amount;
+    public string item;
+
+    public ArtifactKind GetArtifactKind()
+    {
+        ArtifactKind kind;
+        return Enum.TryParse(item, out kind) ? kind : ArtifactKind.None;
+    }
 }

@@ -1,8 +1,14 @@
-using System;
 using System.Collections.Generic;
-using UnityEngine;
 
+/// <summary>
+/// A daily bonus over a chain of days: rewards[day] is the reward of that (zero-based) day.
+/// </summary>
 public class ChainedBonus : Bonus
 {
-    public ChainedBonus(string id, List<Reward> rewards, int days) { }
+    public readonly int days;
+
+    public ChainedBonus(string id, List<Reward> rewards, int days) : base(id, rewards)
+    {
+        this.days = days;
+    }
 }

@@ -1,7 +1,6 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
+/// <summary>
+/// What a purchase gives: its rubies plus the bonus rubies.
+/// </summary>
 public class ItemPrice
 {
     public int baseRubies;

@@ -1,8 +1,15 @@
 using System;
-using System.Collections.Generic;
-using UnityEngine;
 
 public static class LanguageUtils
 {
     public static event Action onLanguageChange;
+
+    public static void SetLanguage(Language language)
+    {
+        Localization.language = language.ToString();
+        if (onLanguageChange != null)
+        {
+            onLanguageChange();
+        }
+    }
 }

@@ -1,8 +1,9 @@
-using System;
 using System.Collections.Generic;
-using UnityEngine;
 
+/// <summary>
+/// A bonus given only once, as for the registration.
+/// </summary>
 public class OneTimeBonus : Bonus
 {
-    public OneTimeBonus(string id, Reward reward) { }
+    public OneTimeBonus(string id, Reward reward) : base(id, new List<Reward> { reward }) { }
 }

@@ -1,9 +1,12 @@
-using System;
 using System.Collections.Generic;
-using UnityEngine;
 
 public class PartnerConfig
 {
-    public ShareImageSize shareImageSize;
-    public Dictionary<PurchaseKind, ItemPrice> prices;
+    public ShareImageSize shareImageSize = ShareImageSize.Original;
+    public Dictionary<PurchaseKind, ItemPrice> prices = new Dictionary<PurchaseKind, ItemPrice>
+    {
+        { PurchaseKind.purchase_rubies, new ItemPrice { baseRubies = 100, bonusRubies = 20 } },
+        { PurchaseKind.premium_account, new ItemPrice() },
+        { PurchaseKind.no_ads, new ItemPrice() }
+    };
 }

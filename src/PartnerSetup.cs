@@ -1,8 +1,7 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
+/// <summary>
+/// The partner (store or network) the game is published for.
+/// </summary>
 public class PartnerSetup
 {
-    public PartnerConfig currentPartnerConfig;
+    public PartnerConfig currentPartnerConfig = new PartnerConfig();
 }

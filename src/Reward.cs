@@ -1,8 +1,11 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
 public class Reward
 {
-    public Reward(RewardType rewardType, int amount) { }
+    public readonly RewardType rewardType;
+    public readonly int amount;
+
+    public Reward(RewardType rewardType, int amount)
+    {
+        this.rewardType = rewardType;
+        this.amount = amount;
+    }
 }

@@ -1,8 +1,11 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-
 public static class RewardHelper
 {
-    public static string GetRewardName(BonusResponse reward, bool x) { return default; }
+    /// <summary>
+    /// The amount ("10") or, for an item, the artifact ("Crown"); localized gives the player's text for it.
+    /// </summary>
+    public static string GetRewardName(BonusResponse reward, bool localized)
+    {
+        string name = reward.rewardType == RewardType.ITEM ? reward.GetArtifactKind().ToString() : reward.amount.ToString();
+        return localized ? Localization.Get(name) : name;
+    }
 }

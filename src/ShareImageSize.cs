@@ -1,4 +1,5 @@
 public enum ShareImageSize
 {
-    Original
+    Original,
+    Size50x50
 }

@@ -1,8 +1,9 @@
-using System;
 using System.Collections.Generic;
-using UnityEngine;
 
+/// <summary>
+/// The bonus of a premium account.
+/// </summary>
 public class VipBonus : Bonus
 {
-    public VipBonus(string id, Reward reward) { }
+    public VipBonus(string id, Reward reward) : base(id, new List<Reward> { reward }) { }
 }

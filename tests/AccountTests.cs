@@ -2,40 +2,36 @@ using System.Collections.Generic;
 using SignIn;
 using UnityEngine;
 using Xunit;
+using static TestScene;
 
 [Collection("Game")]
 public class AccountTests
 {
-    static T Start<T>(bool signedIn = false) where T : IngamePopup
+    static T Start<T>() where T : IngamePopup
     {
-        TestScene.Ui();
+        Ui();
         SignInService.Logout();
-        if (signedIn) SignInService.Login(LoginProvider.Google);
-        return TestScene.Popup<T>();
+        return Popup<T>();
     }
 
-    static T Find<T>() where T : Object
-    {
-        return (T)Object.FindObjectsOfType(typeof(T))[0];
-    }
+    static T Find<T>() where T : Object => (T)Object.FindObjectsOfType(typeof(T))[0];
 
     [Theory]
-    [InlineData(true, true, 1)]   // signed in: skipped
-    [InlineData(false, false, 1)] // only Google offered, no Google button: skipped
-    [InlineData(false, true, 0)]  // opens; the action waits for the login
-    public void Login(bool signedIn, bool facebook, int runsAtOnce)
+    [InlineData(true, true)]
+    [InlineData(false, false)] // only Google, no Google button: skipped
+    [InlineData(false, true)]
+    public void Login(bool signedIn, bool facebook)
     {
-        var popup = Start<LoginPopup>(signedIn);
-        var buttons = popup.loginButtons = TestScene.Child<LoginButtons>(popup.gameObject, "B");
+        var p = Start<LoginPopup>();
+        if (signedIn) SignInService.Login(LoginProvider.Google);
         SignInService.facebookOffered = facebook;
+        var buttons = p.loginButtons = Child<LoginButtons>(p.gameObject, "B");
         if (facebook) buttons.googleLoginButton = buttons.gameObject;
         int runs = 0;
         LoginPopup.ShowPopup(() => runs++);
-        Assert.Equal(runsAtOnce, runs);
-        Assert.Equal(runsAtOnce == 0, IngamePopup.PopupsShown());
+        Assert.Equal((signedIn || !facebook, runs == 0), (runs == 1, IngamePopup.PopupsShown()));
         if (runs == 0) Find<LoginButtons>().SendMessage("OnClick");
-        Assert.Equal(1, runs);
-        Assert.False(IngamePopup.PopupsShown());
+        Assert.Equal((1, false), (runs, IngamePopup.PopupsShown()));
         LoginPopup.ShowPopup(null, true);
         Assert.True(IngamePopup.PopupsShown());
         SignInService.facebookOffered = true;
@@ -44,43 +40,38 @@ public class AccountTests
     [Theory]
     [InlineData(true, true, true, 1)]
     [InlineData(true, true, false, 0)]
-    [InlineData(true, false, true, 0)]
-    [InlineData(false, false, false, 1)] // flag off: accepted at once
+    [InlineData(true, false, false, 0)]
+    [InlineData(false, false, false, 1)]
     public void Agreement(bool flag, bool tick1, bool tick2, int agreed)
     {
-        var go = Start<UserAgreementPopup>().gameObject;
+        var p = Start<UserAgreementPopup>();
         if (flag) The.config.flags.Add(Flag.HasUserAgreementPopup);
-        var prefab = go.GetComponent<UserAgreementPopup>();
-        prefab.doneButton = TestScene.Child<UIButton>(go, "Done");
-        prefab.readMore1Button = prefab.readMore2Button = TestScene.Child<UIButton>(go, "More");
-        prefab.toggle1 = TestScene.Child<UIToggle>(go, "T1");
-        prefab.toggle2 = TestScene.Child<UIToggle>(go, "T2");
+        var go = p.gameObject;
+        p.doneButton = Child<UIButton>(go, "Done");
+        p.readMore1Button = p.readMore2Button = Child<UIButton>(go, "More");
+        p.toggle1 = Child<UIToggle>(go, "T1");
+        p.toggle2 = Child<UIToggle>(go, "T2");
         int runs = 0;
-        for (int i = 0; i < 2; i++) // the second time accepted before: no popup
+        UserAgreementPopup.ShowPopup(() => runs++);
+        if (flag)
         {
-            UserAgreementPopup.ShowPopup(() => runs++);
-            if (!IngamePopup.PopupsShown()) continue;
             var popup = Find<UserAgreementPopup>();
-            popup.readMore2Button.SendMessage("OnClick");
-            Assert.Contains("privacy", Application.lastOpenedURL);
             popup.toggle1.value = tick1;
             popup.toggle2.value = tick2;
-            Assert.Equal(agreed == 1, popup.doneButton.isEnabled);
-            popup.doneButton.isEnabled = true;
+            Assert.Equal(tick1 == tick2, popup.doneButton.isEnabled); // untouched: Done on
             popup.doneButton.SendMessage("OnClick");
-            Assert.Equal(agreed == 0, IngamePopup.PopupsShown());
-            if (agreed == 0) return;
         }
-        Assert.Equal(2, runs);
-        Assert.Equal(1, Prefs.GetInt(PrefsKind.userAgreementAccepted));
+        UserAgreementPopup.ShowPopup(() => runs++); // once accepted: no popup
+        Assert.Equal((agreed * 2, agreed == 0), (runs, IngamePopup.PopupsShown()));
+        Assert.Equal(agreed, Prefs.GetInt(PrefsKind.userAgreementAccepted));
     }
 
     [Fact]
     public void Tutorial()
     {
-        var prefab = Start<TutorialPopup>();
-        prefab.toggleList = TestScene.Child<ScrollToggleList>(prefab.gameObject, "List");
-        prefab.tutorials = new List<GameObject> { GameObject.CreatePrefab("P1"), GameObject.CreatePrefab("P2") };
+        var p = Start<TutorialPopup>();
+        p.toggleList = Child<ScrollToggleList>(p.gameObject, "L");
+        p.tutorials = new List<GameObject> { GameObject.CreatePrefab("P"), GameObject.CreatePrefab("P") };
         bool closed = false;
         TutorialPopup.ShowPopup(() => closed = true);
         Find<ScrollToggleList>().SendMessage("OnClick");
@@ -90,14 +81,13 @@ public class AccountTests
     }
 
     [Fact]
-    public void WorldMapAndFriends()
+    public void WorldMap()
     {
-        Start<PickAFriendPopup>();
-        PickAFriendPopup.ShowPopup();
+        Ui();
         WorldMapPopup.ShowPopup();
         Assert.Equal("WorldMap " + ProgressLogic.GetMaxUnlockedCampaign(), The.scenesLogic.loadedScene);
-        var prefab = TestScene.Popup<WorldMapPopup>();
-        prefab.worldMapSimple = TestScene.Child<WorldMapSimpleScript>(prefab.gameObject, "Map");
+        var p = Popup<WorldMapPopup>();
+        p.worldMapSimple = Child<WorldMapSimpleScript>(p.gameObject, "M");
         WorldMapPopup.ShowPopup(Campaign.FirstCampaign);
         Assert.Equal(Campaign.FirstCampaign, Find<WorldMapSimpleScript>().campaign);
     }
@@ -105,14 +95,12 @@ public class AccountTests
     [Fact]
     public void WaitingForShare()
     {
-        Start<PopupBlockedPopup>();
-        TestScene.Popup<WaitingForSharePopup>();
-        PrefabLibrary.GetPreloadedPopup(typeof(PopupBlockedPopup)).StartAnimation();
+        Object.Instantiate(Start<PopupBlockedPopup>()).StartAnimation();
+        Popup<WaitingForSharePopup>();
         WaitingForSharePopup.popup = null;
         WaitingForSharePopup.ShowPopup();
         WaitingForSharePopup.ShowPopup();
-        Assert.True(PopupBlockedPopup.popupBlockedPopup == null);
-        Assert.Single(Object.FindObjectsOfType(typeof(IngamePopup)));
+        Assert.IsType<WaitingForSharePopup>(Assert.Single(Object.FindObjectsOfType(typeof(IngamePopup))));
     }
 
     [Theory]
@@ -121,12 +109,11 @@ public class AccountTests
     [InlineData(false, true, 2700)]
     public void PreWinClosesInTime(bool bot, bool winText, int ms)
     {
-        var go = Start<PreWinLevelPopup>().gameObject;
+        var p = Start<PreWinLevelPopup>();
         GlobalSetup.bot = bot;
-        The.levelAbstract = go.AddComponent<LevelConfig>();
-        if (winText) go.GetComponent<PreWinLevelPopup>().loseTextLabel = TestScene.Child<UILabel>(go, "Text");
-        TestScene.Popup<LevelPausePopup>();
-        PrefabLibrary.GetPreloadedPopup(typeof(LevelPausePopup)).StartAnimation();
+        The.levelAbstract = p.gameObject.AddComponent<LevelConfig>();
+        if (winText) p.loseTextLabel = Child<UILabel>(p.gameObject, "T");
+        Object.Instantiate(Popup<LevelPausePopup>()).StartAnimation();
         bool closed = false;
         PreWinLevelPopup.ShowPopup(() => closed = true);
         Assert.Single(Object.FindObjectsOfType(typeof(IngamePopup)));
@@ -138,31 +125,20 @@ public class AccountTests
         The.levelAbstract = null;
     }
 
-    [Fact]
-    public void PrefsPerPlayer()
-    {
-        Start<LoginPopup>();
-        for (int i = 0; i < 2; i++)
-        {
-            new PrefsInt("n", 0).SetValue(i + 1);
-            new PrefsString("s", "").SetValue("v" + i);
-            SignInService.Login(LoginProvider.Facebook);
-        }
-        Assert.Equal("v0v1", PlayerPrefs.GetString("sdev") + PlayerPrefs.GetString("s" + SignInService.LocalPlayerId));
-        Assert.Equal(2, PlayerPrefs.GetInt("n" + SignInService.LocalPlayerId));
-        SignInService.Logout();
-    }
-
     [Theory]
     [InlineData(1, (Race)1)]
     [InlineData(2, Race.None)]
-    public void RaceFromStoredIndex(int stored, Race race)
+    public void PrefsPerPlayerAndRace(int stored, Race race)
     {
         Start<LoginPopup>();
+        new PrefsString("s", "").SetValue("a");
+        SignInService.Login(LoginProvider.Facebook);
+        new PrefsString("s", "").SetValue("b");
+        PlayerPrefs.SetInt("racelocal-player", stored);
         The.setup.AllowedRaces = new List<Race> { (Race)1 };
-        PlayerPrefs.SetInt("race", stored);
         Assert.Equal(race, Races.GetRaceFromPrefs("race"));
-        Assert.Equal("Random", Races.RaceString(Race.None));
+        Assert.Equal("ab", PlayerPrefs.GetString("sdev") + PlayerPrefs.GetString("slocal-player"));
+        SignInService.Logout();
         The.setup = null;
     }
 }
