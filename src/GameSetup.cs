@@ -6,7 +6,7 @@ public class GameSetup
 {
     public bool allowScreenShots = true;
     public bool hasRealCampaignsOnWorldMap;
-    public List<Race> AllowedRaces;
+    public List<Race> AllowedRaces = new List<Race>();
 
     // The premium-and-no-ads offer belongs to projects that show full-screen or banner ads.
     public bool ShowPremiumAndAdsPopup()
