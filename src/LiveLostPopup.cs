@@ -2,7 +2,13 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class LiveLostPopup : IngamePopup
+/// <summary>
+/// The level is lost, and the life its start took with it.
+/// </summary>
+public class LiveLostPopup : TextPopup
 {
-    public static void ShowPopup(LostCondition lostCondition, Action onClose) { }
+    public static void ShowPopup(LostCondition lostCondition, Action onClose)
+    {
+        Show(typeof(LiveLostPopup), Localization.Get(lostCondition.ToString()) + " " + string.Format(Localization.Get("LIVES_LEFT"), Wealth.Get(WealthType.LIVES)), onClose);
+    }
 }

@@ -2,7 +2,14 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class WinLevelPopup : IngamePopup
+/// <summary>
+/// The level is won: its score and stars.
+/// </summary>
+public class WinLevelPopup : TextPopup
 {
-    public static void ShowPopup(Action onClose) { }
+    public static void ShowPopup(Action onClose)
+    {
+        int score = The.gameLogic.Score;
+        Show(typeof(WinLevelPopup), string.Format(Localization.Get("LEVEL_WON"), score, ProgressLogic.GetStars(The.level, score)), onClose);
+    }
 }

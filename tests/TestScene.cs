@@ -18,14 +18,7 @@ public static class TestScene
         The.config = null;
         GlobalSetup.projectConfig = null;
         GlobalSetup.CheckProjectSettings();
-        GameObject holder = new GameObject("GuiBasePrefabs");
-        holder.SetActive(false);
-        GuiBasePrefabs prefabs = holder.AddComponent<GuiBasePrefabs>();
-        prefabs.GuiCamera = Child<Camera>(holder, "GuiCamera");
-        prefabs.uiRoot2D = Child<UIRoot>(holder, "UIRoot");
-        GuiBase.GuiPrefabs = null;
-        holder.SetActive(true);
-        return prefabs;
+        return GameScene.Ui();
     }
 
     /// <summary>
@@ -40,9 +33,7 @@ public static class TestScene
 
     public static T Child<T>(GameObject parent, string name) where T : Component
     {
-        GameObject go = new GameObject(name);
-        go.transform.parent = parent.transform;
-        return go.AddComponent(typeof(T)) as T;
+        return GameScene.Child<T>(parent, name);
     }
 
     public static void Frames(int count, float deltaTime = 1f / 30f)
