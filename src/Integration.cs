@@ -4,8 +4,20 @@ using UnityEngine;
 
 public static class Integration
 {
+    /// <summary>
+    /// Joins the game to its backend: the player's saved progress is loaded, unless a save is already in
+    /// use (Dev play brings a default one), and OnProgressReady runs.
+    /// </summary>
     public static void Init()
     {
+        if (The.progress == null)
+        {
+            The.progress = Progress.Load();
+        }
+        if (IntegrationCallbacks.OnProgressReady != null)
+        {
+            IntegrationCallbacks.OnProgressReady();
+        }
         // One reporter and one ad manager for the run; the user id is "dev" until sign-in, as PrefsString has it.
         if (GameUpdate.reporter == null)
         {
