@@ -13,6 +13,7 @@ using Object = UnityEngine.Object;
 public static class GameScene
 {
     public const int Colours = 6;
+    public static GameObject flipper;
 
     public static GuiBasePrefabs Ui()
     {
@@ -71,8 +72,7 @@ public static class GameScene
             pot.type = pots[i];
             Trigger(pot, 5.67f);
         }
-        Table(logic);
-        Gui();
+        Gui(Table(logic));
         logic.prefabConfig = new[] { typeof(MissionPopup), typeof(PreLoseSpellPopup), typeof(LiveLostPopup), typeof(WinLevelPopup) }
             .Select(type => new PrefabConfig { popup = (IngamePopup)Parts(GameObject.CreatePrefab(type.Name).AddComponent(type)) }).ToList();
         go.SetActive(true);
@@ -80,23 +80,48 @@ public static class GameScene
     }
 
     /// <summary>
-    /// The pinball table: its camera place, bounds and spawn points.
+    /// The pinball table: spawn points over three columns of scoring zones, a flipper, and below them the
+    /// zone that ends a ball.
     /// </summary>
-    private static void Table(GameLogic logic)
+    private static Paddle Table(GameLogic logic)
     {
         Transform table = new GameObject("PinballTable").transform;
         logic.PinballCameraPlace = At<Transform>("PinballCameraPlace", table, 0, -27, -10);
         logic.pinballBounds = At<CircleCollider2D>("PinballBounds", table, 0, -27);
         logic.pinballBounds.radius = 10;
         logic.PinballSpawnPoints = new[] { -3f, 0, 3 }.Select(x => At<CircleCollider2D>("Spawn", table, x, -20).transform).ToArray();
+        string[] zones = { "Pulkis", "MiddleBox", "SideBump", "BlueLED", "BlueArrowBottom", "SideHole", "BottomBorder" };
+        Component[] zone = zones.Select((type, i) => Zone(table, type, i < 6 ? (i % 3 - 1) * 3 : 0, -23 - i / 3 * 3 - i / 6 * 4)).ToArray();
+        zone[1].gameObject.AddComponent<Animator>();
+        zone[1].gameObject.AddComponent<AnimationTrigger>();
+        Set(zone[1], "particles", zone[1].gameObject.AddComponent<ParticleSystem>());
+        Set(zone[6], "killsBall", true);
+        Trigger(zone[6], 20);
+        Paddle paddle = At<Paddle>("Paddle", table, 0, -30);
+        paddle.angle = 30;
+        paddle.gameObject.AddComponent<Rigidbody2D>().isKinematic = true;
+        paddle.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(4, 0.4f);
+        return paddle;
     }
 
-    private static void Gui()
+    private static Component Zone(Transform table, string type, float x, float y)
+    {
+        Component zone = At<Transform>(type, table, x, y).gameObject.AddComponent(typeof(GameLogic).Assembly.GetType("Scores"));
+        Set(zone, "type", Enum.Parse(typeof(PinballScoresType), type));
+        Trigger(zone, 2);
+        return zone;
+    }
+
+    private static void Gui(Paddle paddle)
     {
         GameObject holder = new GameObject("GameGui");
         holder.SetActive(false);
         GameGui gui = (GameGui)Parts(holder.AddComponent<GameGui>());
         gui.boosterButtons = Enum.GetNames(typeof(SpellKind)).Select(name => Child<UIButton>(holder, name)).ToArray();
+        gui.pinballControls = Child<Transform>(holder, "PinballControls").gameObject;
+        PaddleController controller = Child<PaddleController>(gui.pinballControls, "Flipper");
+        controller.paddle = paddle;
+        flipper = controller.gameObject;
         holder.SetActive(true);
     }
 
@@ -154,6 +179,11 @@ public static class GameScene
         box.isTrigger = true;
     }
 
+    private static void Set(object owner, string field, object value)
+    {
+        owner.GetType().GetField(field).SetValue(owner, value);
+    }
+
     private static T At<T>(string name, Transform parent, float x, float y, float z = 0) where T : Component
     {
         T component = Child<T>(parent != null ? parent.gameObject : null, name);
@@ -178,7 +208,7 @@ public static class GameScene
 
     /// <summary>
     /// Runs frames until the game quits its scene, as a player: a popup waiting for a tap is closed after a
-    /// second. False at maxFrames.
+    /// second, the flipper is pressed and let go in the pinball round. False at maxFrames.
     /// </summary>
     public static bool RunToEnd(int maxFrames)
     {
@@ -195,6 +225,10 @@ public static class GameScene
                 Object[] popups = Object.FindObjectsOfType(typeof(IngamePopup));
                 ((Component)popups[popups.Length - 1]).transform.Find("closeButton").SendMessage("OnClick");
                 shown = 0;
+            }
+            if (flipper.activeInHierarchy && frame % 15 == 0)
+            {
+                flipper.SendMessage("OnPress", frame % 30 == 0);
             }
         }
         return false;

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The level's HUD: score, moves left, the goal of the win condition, stars and the booster buttons. What
-/// it shows is logged once a frame when it changes.
+/// The level's HUD: score, moves left, the goal of the win condition, stars and the booster buttons; in
+/// the pinball round the flipper controls instead. What it shows is logged once a frame when it changes.
 /// </summary>
 public class GameGui : MonoBehaviour
 {
@@ -14,6 +14,7 @@ public class GameGui : MonoBehaviour
     public UILabel goalLabel;
     public UILabel starsLabel;
     public UIButton[] boosterButtons;
+    public GameObject pinballControls;
 
     private WinCondition winCondition;
     private int stars;
@@ -22,6 +23,7 @@ public class GameGui : MonoBehaviour
     private void Awake()
     {
         instance = this;
+        pinballControls.SetActive(false);
     }
 
     private void Start()
@@ -65,7 +67,11 @@ public class GameGui : MonoBehaviour
         starsLabel.text = stars.ToString();
     }
 
-    public void StartPinball() { }
+    public void StartPinball()
+    {
+        movesLabel.gameObject.SetActive(false);
+        pinballControls.SetActive(true);
+    }
 
     /// <summary>
     /// A top-row cell was emptied: the goal of clearing the top shows one fewer to go.

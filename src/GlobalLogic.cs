@@ -4,11 +4,12 @@ using UnityEngine;
 
 /// <summary>
 /// Rules over levels, kept in the player's prefs: the failures that ease a level (dynamic difficulty), the
-/// booster stock and the global cheats.
+/// booster stock, the reward of a win, and the global cheats.
 /// </summary>
 public static class GlobalLogic
 {
     public const int MaxEasedFailures = 5;
+    public const int FirstCompletionGold = 100;
 
     /// <summary>
     /// With the DynamicDifficulty flag, each time the level ran out of moves adds a tenth of the limit, for
@@ -79,7 +80,22 @@ public static class GlobalLogic
         return true;
     }
 
-    public static void ApplyReward(LevelConfigAbstract level, bool justCompleted) { }
+    /// <summary>
+    /// A won level is no longer eased, gives back the life its start took, and on its first completion gold.
+    /// </summary>
+    public static void ApplyReward(LevelConfigAbstract level, bool justCompleted)
+    {
+        PlayerPrefs.DeleteKey(FailedKey(level));
+        if (The.gameKind == GameKind.Campaign && !Wealth.IsPremiumAccount())
+        {
+            Wealth.Add(WealthType.LIVES, 1, TransactionType.LevelWon);
+        }
+        if (justCompleted && The.progress != null)
+        {
+            The.progress.AddGold(FirstCompletionGold);
+            Debug.Log("First completion: " + FirstCompletionGold + " gold");
+        }
+    }
 
     private static string FailedKey(LevelConfigAbstract level)
     {

@@ -1,5 +1,6 @@
 public enum TransactionType
 {
     SpendLife,
-    Cheats
+    Cheats,
+    LevelWon
 }
