@@ -4,5 +4,6 @@ public enum TransactionType
     Cheats,
     Gift,
     Exchange,
-    BuyBooster
+    BuyBooster,
+    LevelWon
 }
