@@ -16,6 +16,9 @@ public static class PlayCommand
         UnityEngine.Random.InitState(Seed);
         LevelConfig level = LevelConfig.Deserialize(File.ReadAllText(levelFile));
         GlobalSetup.CheckProjectSettings();
+        // The host runs as an Android player with a test game id, so the ad network stand-in answers.
+        Application.SetPlatform(RuntimePlatform.Android);
+        The.config.unityVideoAdsGameId = "example";
         The.progress = Progress.Load();
         Console.WriteLine("play: " + levelFile + (ProgressLogic.IsLevelCompleted(level)
             ? ", completed before with " + ProgressLogic.GetStars(level) + " stars" : ", not completed yet"));

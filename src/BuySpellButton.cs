@@ -19,7 +19,7 @@ public class BuySpellButton : MonoBehaviour
         {
             if (Integration.SpendRubies(price, TransactionType.BuyBooster))
             {
-                The.progress.AddBoosters(spellKind, 1);
+                GlobalLogic.AddBoosters(spellKind, 1);
                 if (onBuy != null)
                 {
                     onBuy();

@@ -9,6 +9,7 @@ public class LiveLostPopup : TextPopup
 {
     public static void ShowPopup(LostCondition lostCondition, Action onClose)
     {
+        UnityAdManager.ShowAd(VideoAdsPlace.LoseLevelAuto);
         Show(typeof(LiveLostPopup), Localization.Get(lostCondition.ToString()) + " " + string.Format(Localization.Get("LIVES_LEFT"), Wealth.Get(WealthType.LIVES)), onClose);
     }
 }

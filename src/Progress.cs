@@ -65,14 +65,4 @@ public class Progress
     {
         SetInt("stars", GetCurrentStars() + stars);
     }
-
-    public int GetBoosters(SpellKind spellKind)
-    {
-        return GetInt("booster." + spellKind);
-    }
-
-    public void AddBoosters(SpellKind spellKind, int count)
-    {
-        SetInt("booster." + spellKind, GetBoosters(spellKind) + count);
-    }
 }

@@ -6,6 +6,7 @@ using UnityEngine;
 /// started, then runs onFinished and hides for GuiBase's pool to reuse; a big text grows in place instead and
 /// is destroyed. With a destroyTimer the text stays until the timer ends, and then it is destroyed.
 /// </summary>
+[RequireComponent(typeof(UILabel))]
 public class TextAnimation : MonoBehaviour
 {
     public Timer destroyTimer;

@@ -149,7 +149,7 @@ public class ShopTests : System.IDisposable
         Assert.Equal(("Explosive ball", "10 [ruby]"), (button.nameLabel.text, button.priceLabel.text));
         Click(button.gameObject);
         if (ShopOpened(rubies, 10)) return;
-        Assert.Equal((rubies - 10, 1), (Rubies, The.progress.GetBoosters(SpellKind.ExplosiveBall)));
+        Assert.Equal((rubies - 10, 1), (Rubies, GlobalLogic.GetBoosterCount(SpellKind.ExplosiveBall)));
         Assert.False(IngamePopup.PopupsShown());
     }
 
