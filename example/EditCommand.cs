@@ -12,8 +12,7 @@ public static class EditCommand
 {
     public static int Run(string levelFile, string[] clicks)
     {
-        GamePrefabs.instance = GameObject.CreatePrefab("GamePrefabs").AddComponent<GamePrefabs>();
-        GamePrefabs.instance.Back = GameObject.CreatePrefab("Back");
+        GameScene.Prefabs().Back = GameObject.CreatePrefab("Back");
         EditorGuiWitch window = EditorWindow.GetWindow<EditorGuiWitch>();
         window.Open(levelFile);
         window.DrawGUI();

@@ -135,12 +135,17 @@ public static class GameScene
         prefabs.Aim = Sprite("Aim");
         prefabs.AimBig = Sprite("AimBig");
         prefabs.Bullet = Enumerable.Range(0, Colours + 1).Select(c => Sprite("Bullet").AddComponent<Bullet>().gameObject).ToArray();
+        // A placeholder for each item kind the board and the editor's palette ask for; a Random one serves every colour.
         for (int c = 1; c <= Colours; c++)
         {
             Item(prefabs, ItemKind.Normal, (ColorKind)c, typeof(NormalCandy));
             Item(prefabs, ItemKind.Linked, (ColorKind)c, typeof(LinkedCandy));
         }
         Item(prefabs, ItemKind.Explosive, ColorKind.Random, typeof(ExplosiveCandy));
+        foreach (ItemKind kind in new[] { ItemKind.Normal, ItemKind.Linked, ItemKind.Bomb, ItemKind.Lock, ItemKind.Infected, ItemKind.HiddenColor, ItemKind.Death, ItemKind.Obstacle, ItemKind.AnyColor })
+        {
+            Item(prefabs, kind, ColorKind.Random, typeof(NormalCandy));
+        }
         return prefabs;
     }
 

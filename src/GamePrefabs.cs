@@ -32,12 +32,10 @@ public class GamePrefabs : MonoBehaviour
     public GameObject GetPrefab(ItemKind itemKind, ColorKind color, bool forEditor)
     {
         Item item = items.Find(i => i.kind == itemKind && (i.color == color || i.color == ColorKind.Random));
-        if (item == null)
-        {
-            Debug.LogError("No prefab for " + itemKind + " " + color);
-            return null;
-        }
-        return forEditor ? item.editorPrefab : item.prefab;
+        if (item != null) return forEditor ? item.editorPrefab : item.prefab;
+        // An empty cell has no candy to show.
+        if (itemKind != ItemKind.None) Debug.LogError("No prefab for " + itemKind + " " + color);
+        return null;
     }
 
     // The overlay a cell kind draws over Back; Normal, the only kind, has none.
