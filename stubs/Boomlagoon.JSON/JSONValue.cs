@@ -1,10 +1,23 @@
-// Stand-in for Boomlagoon JSON's JSONValue (small working replacement written from the game's calls): one JSON value, plus the parser and writer.
+// Stand-in for Boomlagoon JSON's JSONValue and JSONValueType (small working replacement written from the game's calls): one JSON value, plus the parser and writer.
 using System;
 using System.Globalization;
 using System.Text;
+using System.Text.Json;
 
 namespace Boomlagoon.JSON
 {
+    public enum JSONValueType
+    {
+        String,
+        Number,
+        Object,
+        Array,
+        Boolean,
+        Null,
+        Long,
+        Ulong
+    }
+
     public class JSONValue
     {
         private ulong ulongValue;
@@ -77,7 +90,7 @@ namespace Boomlagoon.JSON
             return sb.ToString();
         }
 
-        internal void WriteTo(StringBuilder sb)
+        private void WriteTo(StringBuilder sb)
         {
             switch (Type)
             {
@@ -86,10 +99,35 @@ namespace Boomlagoon.JSON
                 case JSONValueType.Ulong: sb.Append(ulongValue.ToString(CultureInfo.InvariantCulture)); break;
                 case JSONValueType.Number: WriteNumber(sb, Number); break;
                 case JSONValueType.Boolean: sb.Append(Boolean ? "true" : "false"); break;
-                case JSONValueType.Object: Obj.WriteTo(sb); break;
-                case JSONValueType.Array: Array.WriteTo(sb); break;
+                case JSONValueType.Object:
+                    sb.Append('{');
+                    foreach (var pair in Obj)
+                    {
+                        WriteString(sb, pair.Key);
+                        sb.Append(':');
+                        pair.Value.WriteTo(sb);
+                        sb.Append(',');
+                    }
+                    EndWith(sb, '}');
+                    break;
+                case JSONValueType.Array:
+                    sb.Append('[');
+                    foreach (JSONValue value in Array)
+                    {
+                        value.WriteTo(sb);
+                        sb.Append(',');
+                    }
+                    EndWith(sb, ']');
+                    break;
                 default: sb.Append("null"); break;
             }
+        }
+
+        // Closes a list written with a comma after each item.
+        private static void EndWith(StringBuilder sb, char close)
+        {
+            if (sb[sb.Length - 1] == ',') sb.Length--;
+            sb.Append(close);
         }
 
         private static void WriteNumber(StringBuilder sb, double d)
@@ -107,7 +145,7 @@ namespace Boomlagoon.JSON
             }
         }
 
-        internal static void WriteString(StringBuilder sb, string s)
+        private static void WriteString(StringBuilder sb, string s)
         {
             sb.Append('"');
             foreach (char c in s)
@@ -130,163 +168,43 @@ namespace Boomlagoon.JSON
             sb.Append('"');
         }
 
-        // Parses a whole JSON text; null when it is not valid JSON.
         internal static JSONValue Parse(string text)
         {
-            if (text == null) return null;
-            int pos = 0;
-            JSONValue value = ParseValue(text, ref pos);
-            SkipWhitespace(text, ref pos);
-            return value != null && pos == text.Length ? value : null;
-        }
-
-        private static void SkipWhitespace(string s, ref int pos)
-        {
-            while (pos < s.Length && (s[pos] == ' ' || s[pos] == '\t' || s[pos] == '\n' || s[pos] == '\r')) pos++;
-        }
-
-        private static JSONValue ParseValue(string s, ref int pos)
-        {
-            SkipWhitespace(s, ref pos);
-            if (pos >= s.Length) return null;
-            char c = s[pos];
-            if (c == '{') return ParseObject(s, ref pos);
-            if (c == '[') return ParseArray(s, ref pos);
-            if (c == '"')
+            try
             {
-                string str = ParseString(s, ref pos);
-                return str == null ? null : new JSONValue(str);
-            }
-            if (c == '-' || (c >= '0' && c <= '9')) return ParseNumber(s, ref pos);
-            if (Literal(s, ref pos, "true")) return new JSONValue(true);
-            if (Literal(s, ref pos, "false")) return new JSONValue(false);
-            if (Literal(s, ref pos, "null")) return new JSONValue((JsonObject)null);
-            return null;
-        }
-
-        private static bool Literal(string s, ref int pos, string word)
-        {
-            if (string.CompareOrdinal(s, pos, word, 0, word.Length) != 0) return false;
-            pos += word.Length;
-            return true;
-        }
-
-        private static JSONValue ParseObject(string s, ref int pos)
-        {
-            JsonObject obj = new JsonObject();
-            pos++;
-            SkipWhitespace(s, ref pos);
-            if (pos < s.Length && s[pos] == '}')
-            {
-                pos++;
-                return new JSONValue(obj);
-            }
-            while (true)
-            {
-                SkipWhitespace(s, ref pos);
-                if (pos >= s.Length || s[pos] != '"') return null;
-                string key = ParseString(s, ref pos);
-                SkipWhitespace(s, ref pos);
-                if (key == null || pos >= s.Length || s[pos] != ':') return null;
-                pos++;
-                JSONValue value = ParseValue(s, ref pos);
-                if (value == null) return null;
-                obj.Add(key, value);
-                SkipWhitespace(s, ref pos);
-                if (pos >= s.Length) return null;
-                if (s[pos++] == '}') return new JSONValue(obj);
-                if (s[pos - 1] != ',') return null;
-            }
-        }
-
-        private static JSONValue ParseArray(string s, ref int pos)
-        {
-            JSONArray array = new JSONArray();
-            pos++;
-            SkipWhitespace(s, ref pos);
-            if (pos < s.Length && s[pos] == ']')
-            {
-                pos++;
-                return new JSONValue(array);
-            }
-            while (true)
-            {
-                JSONValue value = ParseValue(s, ref pos);
-                if (value == null) return null;
-                array.Add(value);
-                SkipWhitespace(s, ref pos);
-                if (pos >= s.Length) return null;
-                if (s[pos++] == ']') return new JSONValue(array);
-                if (s[pos - 1] != ',') return null;
-            }
-        }
-
-        private static string ParseString(string s, ref int pos)
-        {
-            StringBuilder sb = new StringBuilder();
-            pos++;
-            while (pos < s.Length)
-            {
-                char c = s[pos++];
-                if (c == '"') return sb.ToString();
-                if (c < ' ') return null;
-                if (c != '\\')
+                using (JsonDocument document = JsonDocument.Parse(text ?? ""))
                 {
-                    sb.Append(c);
-                    continue;
-                }
-                if (pos >= s.Length) return null;
-                char e = s[pos++];
-                switch (e)
-                {
-                    case '"': case '\\': case '/': sb.Append(e); break;
-                    case 'b': sb.Append('\b'); break;
-                    case 'f': sb.Append('\f'); break;
-                    case 'n': sb.Append('\n'); break;
-                    case 'r': sb.Append('\r'); break;
-                    case 't': sb.Append('\t'); break;
-                    case 'u':
-                        if (pos + 4 > s.Length || !ushort.TryParse(s.AsSpan(pos, 4), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out ushort code)) return null;
-                        sb.Append((char)code);
-                        pos += 4;
-                        break;
-                    default: return null;
+                    return From(document.RootElement);
                 }
             }
-            return null;
+            catch (Exception e) when (e is JsonException || e is InvalidOperationException)
+            {
+                return null;
+            }
         }
 
-        private static JSONValue ParseNumber(string s, ref int pos)
+        // Integers without fraction or exponent are Long (Ulong when only that fits), other numbers Number.
+        private static JSONValue From(JsonElement element)
         {
-            int start = pos;
-            if (s[pos] == '-') pos++;
-            if (pos < s.Length && s[pos] == '0') pos++;
-            else if (!Digits(s, ref pos)) return null;
-            bool integer = true;
-            if (pos < s.Length && s[pos] == '.')
+            switch (element.ValueKind)
             {
-                pos++;
-                integer = false;
-                if (!Digits(s, ref pos)) return null;
+                case JsonValueKind.Object:
+                    JsonObject obj = new JsonObject();
+                    foreach (JsonProperty property in element.EnumerateObject()) obj.Add(property.Name, From(property.Value));
+                    return obj;
+                case JsonValueKind.Array:
+                    JSONArray array = new JSONArray();
+                    foreach (JsonElement item in element.EnumerateArray()) array.Add(From(item));
+                    return array;
+                case JsonValueKind.String: return element.GetString();
+                case JsonValueKind.Number:
+                    if (element.TryGetInt64(out long l)) return l;
+                    if (element.TryGetUInt64(out ulong u)) return new JSONValue(u);
+                    return double.Parse(element.GetRawText(), NumberStyles.Float, CultureInfo.InvariantCulture);
+                case JsonValueKind.True: return true;
+                case JsonValueKind.False: return false;
+                default: return new JSONValue((JsonObject)null);
             }
-            if (pos < s.Length && (s[pos] == 'e' || s[pos] == 'E'))
-            {
-                pos++;
-                integer = false;
-                if (pos < s.Length && (s[pos] == '+' || s[pos] == '-')) pos++;
-                if (!Digits(s, ref pos)) return null;
-            }
-            string text = s.Substring(start, pos - start);
-            if (integer && long.TryParse(text, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out long l)) return new JSONValue(l);
-            if (integer && ulong.TryParse(text, NumberStyles.None, CultureInfo.InvariantCulture, out ulong u)) return new JSONValue(u);
-            return new JSONValue(double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture));
-        }
-
-        private static bool Digits(string s, ref int pos)
-        {
-            int start = pos;
-            while (pos < s.Length && s[pos] >= '0' && s[pos] <= '9') pos++;
-            return pos > start;
         }
     }
 }

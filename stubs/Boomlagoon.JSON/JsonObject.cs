@@ -1,7 +1,7 @@
 // Stand-in for Boomlagoon JSON's JSONObject, named JsonObject as the game has it (small working replacement written from the game's calls): keys in insertion order.
 using System.Collections;
 using System.Collections.Generic;
-using System.Text;
+using System.Linq;
 
 namespace Boomlagoon.JSON
 {
@@ -29,84 +29,58 @@ namespace Boomlagoon.JSON
 
         public JSONValue GetValue(string key)
         {
-            JSONValue value;
-            return values.TryGetValue(key, out value) ? value : null;
+            return values.GetValueOrDefault(key);
+        }
+
+        private JSONValue Get(string key, params JSONValueType[] types)
+        {
+            JSONValue value = GetValue(key);
+            return value != null && types.Contains(value.Type) ? value : null;
         }
 
         public string GetString(string key)
         {
-            JSONValue value = GetValue(key);
-            return value != null && value.Type == JSONValueType.String ? value.Str : null;
+            return Get(key, JSONValueType.String)?.Str;
         }
 
         public double GetNumber(string key)
         {
-            JSONValue value = GetValue(key);
-            return IsNumeric(value) ? value.Number : 0;
+            return Get(key, JSONValueType.Number, JSONValueType.Long, JSONValueType.Ulong)?.Number ?? 0;
         }
 
         public long GetLong(string key)
         {
-            JSONValue value = GetValue(key);
-            return IsNumeric(value) ? value.Long : 0;
+            return Get(key, JSONValueType.Number, JSONValueType.Long, JSONValueType.Ulong)?.Long ?? 0;
         }
 
         public bool GetBoolean(string key)
         {
-            JSONValue value = GetValue(key);
-            return value != null && value.Type == JSONValueType.Boolean && value.Boolean;
+            return Get(key, JSONValueType.Boolean)?.Boolean ?? false;
         }
 
         public JsonObject GetObject(string key)
         {
-            JSONValue value = GetValue(key);
-            return value != null && value.Type == JSONValueType.Object ? value.Obj : null;
+            return Get(key, JSONValueType.Object)?.Obj;
         }
 
         public JSONArray GetArray(string key)
         {
-            JSONValue value = GetValue(key);
-            return value != null && value.Type == JSONValueType.Array ? value.Array : null;
+            return Get(key, JSONValueType.Array)?.Array;
         }
 
-        private static bool IsNumeric(JSONValue value)
-        {
-            return value != null && (value.Type == JSONValueType.Number || value.Type == JSONValueType.Long || value.Type == JSONValueType.Ulong);
-        }
-
-        // Null when the text is not valid JSON or not an object.
         public static JsonObject Parse(string jsonString)
         {
-            JSONValue value = JSONValue.Parse(jsonString);
-            return value != null && value.Type == JSONValueType.Object ? value.Obj : null;
+            return JSONValue.Parse(jsonString)?.Obj;
         }
 
         public override string ToString()
         {
-            StringBuilder sb = new StringBuilder();
-            WriteTo(sb);
-            return sb.ToString();
-        }
-
-        internal void WriteTo(StringBuilder sb)
-        {
-            sb.Append('{');
-            for (int i = 0; i < keys.Count; i++)
-            {
-                if (i > 0) sb.Append(',');
-                JSONValue.WriteString(sb, keys[i]);
-                sb.Append(':');
-                values[keys[i]].WriteTo(sb);
-            }
-            sb.Append('}');
+            return new JSONValue(this).ToString();
         }
 
         public IEnumerator<KeyValuePair<string, JSONValue>> GetEnumerator()
         {
-            foreach (string key in keys)
-            {
-                yield return new KeyValuePair<string, JSONValue>(key, values[key]);
-            }
+            return keys.Select(key => new KeyValuePair<string, JSONValue>(key, values[key])).GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()

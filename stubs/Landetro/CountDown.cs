@@ -18,7 +18,7 @@ namespace Landetro
             get { return seconds; }
         }
 
-        // A zero time shows 00:00 and never fires; syncSeconds > 0 runs the sync action (else action) at that interval.
+        // A zero time never fires; syncSeconds > 0 runs the sync action (else action) at that interval.
         public void SetTimer(float seconds, int syncSeconds, bool hideSeconds)
         {
             this.seconds = Math.Max(0f, seconds);

@@ -38,7 +38,7 @@ public class EventDelegate
         return d;
     }
 
-    // Runs each delegate still in the list (callbacks may change it); one-shot ones are removed first.
+    // Callbacks may change the list; one-shot ones are removed before they run.
     public static void Execute(List<EventDelegate> list)
     {
         if (list == null) return;

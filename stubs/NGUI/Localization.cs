@@ -11,7 +11,7 @@ public static class Localization
 
     public static string language { get; set; } = "English";
 
-    // The value for the current language; the key itself when the key, the language or the file is missing.
+    // The key itself when the key, the language or the file is missing.
     public static string Get(string key)
     {
         if (entries == null) Load(Path.Combine(AppContext.BaseDirectory, "Localization.csv"));
@@ -21,7 +21,7 @@ public static class Localization
         return column > 0 && column < row.Length && row[column].Length > 0 ? row[column] : key;
     }
 
-    // Reads a CSV whose first line is "KEY,<language>,..." and whose other lines are a key and its texts.
+    // First line "KEY,<language>,...", then a key and its texts per line.
     public static void Load(string path)
     {
         languages = new string[0];
@@ -36,7 +36,7 @@ public static class Localization
         }
     }
 
-    // Fields may be quoted ("" is a quote; commas and line breaks inside); \n in a text is a line break.
+    // Quoted fields may hold "", commas and line breaks; \n in a text is a line break.
     private static List<string[]> ParseCsv(string text)
     {
         List<string[]> rows = new List<string[]>();

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public static class NGUITools
 {
-    // Instantiates the prefab under parent (scene root when null), keeping the prefab's local transform; takes the parent's layer.
+    // Keeps the prefab's local transform; takes the parent's layer.
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
         GameObject go = (GameObject)Object.Instantiate(prefab);

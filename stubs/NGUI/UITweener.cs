@@ -54,7 +54,6 @@ public abstract class UITweener : MonoBehaviour
         }
     }
 
-    // Applies the easing to a factor 0..1 and sets the tweened value.
     public void Sample(float factor, bool isFinished)
     {
         float f = Math.Clamp(factor, 0f, 1f);
@@ -69,7 +68,6 @@ public abstract class UITweener : MonoBehaviour
 
     protected abstract void OnUpdate(float factor, bool isFinished);
 
-    // Restarts the clock (delay included); the value is not sampled until the next update.
     public void ResetToBeginning()
     {
         elapsed = 0f;

@@ -12,8 +12,6 @@ namespace UnityEditor
 
         public Rect position { get; set; } = new Rect(0f, 0f, 1000f, 800f);
 
-        public int repaintCount { get; private set; }
-
         public static T GetWindow<T>() where T : EditorWindow, new()
         {
             if (!open.TryGetValue(typeof(T), out EditorWindow window))
@@ -26,10 +24,9 @@ namespace UnityEditor
 
         public void Repaint()
         {
-            repaintCount++;
         }
 
-        // Host side: one OnGUI pass (GUI layout reset first, an unconsumed click dropped after).
+        // Host side: one OnGUI pass.
         public void DrawGUI()
         {
             GUI.BeginFrame();

@@ -5,8 +5,6 @@ namespace UnityEngine.Advertisements
     {
         public static bool isInitialized { get; private set; }
         public static bool isShowing { get; private set; }
-        public static string gameId { get; private set; }
-        public static bool testMode { get; private set; }
         public static string lastZoneId { get; private set; }
         // The result the next shown ad reports; a test may change it.
         public static ShowResult nextResult { get; set; } = ShowResult.Finished;
@@ -14,8 +12,6 @@ namespace UnityEngine.Advertisements
         public static void Initialize(string gameId, bool testMode)
         {
             Debug.Log("Advertisement: Initialize " + gameId + (testMode ? " (test mode)" : ""));
-            Advertisement.gameId = gameId;
-            Advertisement.testMode = testMode;
             isInitialized = true;
         }
 
@@ -24,23 +20,20 @@ namespace UnityEngine.Advertisements
             return isInitialized && !isShowing;
         }
 
-        // Shows the ad at once and answers through options.resultCallback; an ad asked for before Initialize fails.
+        // An ad asked for before Initialize fails.
         public static void Show(string zoneId, ShowOptions options)
         {
             lastZoneId = zoneId;
             ShowResult result = isInitialized ? nextResult : ShowResult.Failed;
             Debug.Log("Advertisement: Show " + zoneId + " -> " + result);
             isShowing = false;
-            if (options != null && options.resultCallback != null)
-            {
-                options.resultCallback(result);
-            }
+            options?.resultCallback?.Invoke(result);
         }
 
         internal static void ResetState()
         {
-            isInitialized = isShowing = testMode = false;
-            gameId = lastZoneId = null;
+            isInitialized = isShowing = false;
+            lastZoneId = null;
             nextResult = ShowResult.Finished;
         }
     }

@@ -1,4 +1,4 @@
-// Stand-in for Unity Ads' ShowOptions (plain, not Unity): the callback that receives the shown ad's result.
+// Stand-in for Unity Ads' ShowOptions and ShowResult (plain, not Unity): the callback that receives how a shown ad ended.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -6,5 +6,12 @@ namespace UnityEngine.Advertisements
     public class ShowOptions
     {
         public Action<ShowResult> resultCallback { get; set; }
+    }
+
+    public enum ShowResult
+    {
+        Failed,
+        Skipped,
+        Finished,
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's AddComponentMenu attribute (plain, not Unity): records the menu name, no effect here.
+// Stand-in for UnityEngine's AddComponentMenu attribute (plain, not Unity): no effect here.
 using System;
 
 namespace UnityEngine
@@ -8,9 +8,6 @@ namespace UnityEngine
     {
         public AddComponentMenu(string menuName)
         {
-            componentMenu = menuName;
         }
-
-        public string componentMenu { get; }
     }
 }

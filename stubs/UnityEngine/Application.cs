@@ -3,15 +3,10 @@ namespace UnityEngine
 {
     public enum RuntimePlatform
     {
-        OSXEditor = 0,
-        OSXPlayer = 1,
-        WindowsPlayer = 2,
         WindowsEditor = 7,
         IPhonePlayer = 8,
         Android = 11,
         LinuxPlayer = 13,
-        LinuxEditor = 16,
-        WebGLPlayer = 17,
     }
 
     public static class Application
@@ -28,7 +23,6 @@ namespace UnityEngine
 
         public static RuntimePlatform platform { get; private set; } = RuntimePlatform.LinuxPlayer;
 
-        // The last URL OpenURL was asked to open (null if none).
         public static string lastOpenedURL;
 
         public static void SetPlatform(RuntimePlatform value)

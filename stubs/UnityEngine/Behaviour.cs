@@ -5,7 +5,6 @@ namespace UnityEngine
     {
         internal bool enabledValue = true;
 
-        // Disabled behaviours get no Update; MonoBehaviours get OnEnable/OnDisable when this changes on a running object.
         public bool enabled
         {
             get { return enabledValue; }
@@ -17,11 +16,6 @@ namespace UnityEngine
                     (this as MonoBehaviour)?.SyncActivation();
                 }
             }
-        }
-
-        public bool isActiveAndEnabled
-        {
-            get { return enabledValue && owner != null && owner.activeInHierarchy; }
         }
     }
 }

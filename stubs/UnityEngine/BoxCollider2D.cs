@@ -14,9 +14,14 @@ namespace UnityEngine
             }
         }
 
-        internal float WorldAngle
+        // Cosine and sine of the z rotation.
+        internal Vector2 WorldAxis
         {
-            get { return transform.rotation.eulerAngles.z * (float)System.Math.PI / 180f; }
+            get
+            {
+                float angle = transform.rotation.eulerAngles.z * (float)System.Math.PI / 180f;
+                return new Vector2((float)System.Math.Cos(angle), (float)System.Math.Sin(angle));
+            }
         }
     }
 }

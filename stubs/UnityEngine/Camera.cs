@@ -5,14 +5,11 @@ namespace UnityEngine
 {
     public sealed class Camera : Behaviour
     {
-        private static Camera chosenMain;
+        static Camera chosenMain;
 
-        // Kept as given; the conversions are always orthographic.
-        public bool orthographic { get; set; } = true;
         public float orthographicSize { get; set; } = 5f;
-        public float aspect { get { return Screen.width / (float)Screen.height; } }
 
-        // The camera marked by SetMain while it is alive and active, else the first enabled camera on an active scene object.
+        // The camera given to SetMain while live, else the first live one.
         public static Camera main
         {
             get
@@ -37,16 +34,20 @@ namespace UnityEngine
 
         public Vector3 WorldToViewportPoint(Vector3 position)
         {
-            Vector3 p = transform.position;
-            float height = 2f * orthographicSize, width = height * aspect;
-            return new Vector3((position.x - p.x) / width + 0.5f, (position.y - p.y) / height + 0.5f, position.z - p.z);
+            Vector3 p = transform.position, size = ViewSize();
+            return new Vector3((position.x - p.x) / size.x + 0.5f, (position.y - p.y) / size.y + 0.5f, position.z - p.z);
         }
 
         public Vector3 ViewportToWorldPoint(Vector3 position)
         {
-            Vector3 p = transform.position;
-            float height = 2f * orthographicSize, width = height * aspect;
-            return new Vector3(p.x + (position.x - 0.5f) * width, p.y + (position.y - 0.5f) * height, p.z + position.z);
+            Vector3 p = transform.position, size = ViewSize();
+            return new Vector3(p.x + (position.x - 0.5f) * size.x, p.y + (position.y - 0.5f) * size.y, p.z + position.z);
+        }
+
+        Vector3 ViewSize()
+        {
+            float height = 2f * orthographicSize;
+            return new Vector3(height * (Screen.width / (float)Screen.height), height);
         }
 
         public Vector3 ViewportToScreenPoint(Vector3 position)
@@ -69,7 +70,6 @@ namespace UnityEngine
             return ViewportToWorldPoint(ScreenToViewportPoint(position));
         }
 
-        // Starts at the screen point's world position at the camera's depth and looks along +z.
         public Ray ScreenPointToRay(Vector3 position)
         {
             Vector3 world = ScreenToWorldPoint(position);

@@ -25,7 +25,7 @@ namespace UnityEngine
 
         internal Vector2 WorldCenter
         {
-            get { return transform.TransformPoint(new Vector3(offset.x, offset.y, 0f)); }
+            get { return transform.TransformPoint(offset); }
         }
     }
 }

@@ -10,7 +10,7 @@ namespace UnityEngine
         static readonly List<Coroutine> active = new List<Coroutine>();
         internal readonly MonoBehaviour owner;
         readonly IEnumerator routine;
-        bool finished;
+        internal bool finished;
         float resumeTime;
         Coroutine waitingFor;
         int lastStepFrame = -1;
@@ -50,7 +50,15 @@ namespace UnityEngine
             }
             if (!more)
             {
-                Finish();
+                // A coroutine waiting for this one resumes in the same frame, as in Unity.
+                finished = true;
+                foreach (Coroutine waiter in active.ToArray())
+                {
+                    if (waiter.waitingFor == this && !waiter.finished)
+                    {
+                        waiter.Step();
+                    }
+                }
                 return;
             }
             object yielded = routine.Current;
@@ -68,36 +76,11 @@ namespace UnityEngine
             }
         }
 
-        // A coroutine waiting for this one resumes at once (same frame), as in Unity.
-        void Finish()
+        internal static void StopAll(MonoBehaviour owner)
         {
-            finished = true;
-            foreach (Coroutine waiter in active.ToArray())
-            {
-                if (waiter.waitingFor == this && !waiter.finished)
-                {
-                    waiter.Step();
-                }
-            }
+            active.ForEach(c => c.finished |= ReferenceEquals(c.owner, owner));
         }
 
-        internal void Stop()
-        {
-            finished = true;
-        }
-
-        internal static void StopAll(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (Coroutine c in active)
-            {
-                if (ReferenceEquals(c.owner, owner) && (routine == null || c.routine == routine))
-                {
-                    c.finished = true;
-                }
-            }
-        }
-
-        // Once per frame: resume what waited a frame, for its seconds, or for a coroutine that has ended (or was stopped).
         internal static void AdvanceAll()
         {
             foreach (Coroutine c in active.ToArray())

@@ -5,10 +5,10 @@ namespace UnityEngine
 {
     public static class GUI
     {
-        private static Vector2? clickPosition;
-        private static string clickLabel;
-        // Open scroll views: where their content's (0, 0) is on screen, and their visible screen rect.
-        private static readonly Stack<(Vector2 origin, Rect clip)> scrolls = new Stack<(Vector2, Rect)>();
+        static Vector2? clickPosition;
+        static string clickLabel;
+        // Open scroll views: content origin and visible rect, on screen.
+        static readonly Stack<(Vector2 origin, Rect clip)> scrolls = new Stack<(Vector2, Rect)>();
 
         public static Color backgroundColor { get; set; } = Color.white;
         public static Matrix4x4 matrix { get; set; }
@@ -27,29 +27,22 @@ namespace UnityEngine
 
         internal static void ResetState()
         {
-            clickPosition = null;
-            clickLabel = null;
+            EndFrame();
             backgroundColor = Color.white;
             matrix = new Matrix4x4();
             BeginFrame();
         }
 
-        // Start of an OnGUI pass: no open scroll views, layout from the top.
         internal static void BeginFrame()
         {
             scrolls.Clear();
-            GUILayout.ResetLayout();
+            GUILayout.y = 0f;
         }
 
-        // End of an OnGUI pass: a click no button took is dropped.
         internal static void EndFrame()
         {
             clickPosition = null;
             clickLabel = null;
-        }
-
-        public static void Label(Rect position, string text)
-        {
         }
 
         public static void Label(Rect position, GUIContent content)
@@ -59,11 +52,6 @@ namespace UnityEngine
         public static bool Button(Rect position, string text)
         {
             return Clicked(position, text);
-        }
-
-        public static bool Button(Rect position, GUIContent content)
-        {
-            return Clicked(position, content != null ? content.text : null);
         }
 
         public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
@@ -82,7 +70,6 @@ namespace UnityEngine
             }
         }
 
-        // Takes the pending click if it falls on this rect (in the current scroll view) or names this text.
         internal static bool Clicked(Rect position, string text)
         {
             if (clickLabel != null && text == clickLabel)
@@ -102,7 +89,7 @@ namespace UnityEngine
                 {
                     return false;
                 }
-                p = new Vector2(p.x - origin.x, p.y - origin.y);
+                p = p - origin;
             }
             if (!position.Contains(p))
             {

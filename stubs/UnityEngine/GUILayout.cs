@@ -3,16 +3,7 @@ namespace UnityEngine
 {
     public static class GUILayout
     {
-        private const float RowHeight = 20f, RowWidth = 200f;
-        private static float x, y;
-        private static bool horizontal;
-
-        internal static void ResetLayout()
-        {
-            x = 0f;
-            y = 0f;
-            horizontal = false;
-        }
+        internal static float y;
 
         public static bool Button(string text)
         {
@@ -24,43 +15,10 @@ namespace UnityEngine
             NextRect();
         }
 
-        public static void Space(float pixels)
+        static Rect NextRect()
         {
-            if (horizontal)
-            {
-                x += pixels;
-            }
-            else
-            {
-                y += pixels;
-            }
-        }
-
-        // Controls in a horizontal group sit side by side in one row.
-        public static void BeginHorizontal()
-        {
-            horizontal = true;
-            x = 0f;
-        }
-
-        public static void EndHorizontal()
-        {
-            horizontal = false;
-            x = 0f;
-            y += RowHeight;
-        }
-
-        private static Rect NextRect()
-        {
-            Rect rect = new Rect(x, y, RowWidth, RowHeight);
-            if (horizontal)
-            {
-                x += RowWidth;
-            }
-            else
-            {
-                y += RowHeight;
-            }
+            Rect rect = new Rect(0f, y, 200f, 20f);
+            y += 20f;
             return rect;
         }
     }

@@ -1,11 +1,7 @@
 // Stand-in for UnityEngine.GameObject (plain, not Unity): components, activation, layers, prefabs, SendMessage.
-// For the other engine files: `internal static List<GameObject> sceneObjects` is a fresh list of every live scene
-// (non-prefab, not destroyed) GameObject in creation order, active or not (filter with activeInHierarchy);
-// `internal bool isPrefab`; `internal List<Component> components` (Transform first).
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -17,10 +13,6 @@ namespace UnityEngine
         bool prefabRoot;
         bool activeSelfValue = true;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -30,7 +22,7 @@ namespace UnityEngine
             all.Add(this);
         }
 
-        // A GameObject that is a prefab: it and everything under it get no messages and no physics until instantiated.
+        // A prefab and everything under it get no messages and no physics until instantiated.
         public static GameObject CreatePrefab(string name)
         {
             return new GameObject(name) { prefabRoot = true };
@@ -46,7 +38,6 @@ namespace UnityEngine
             get { return transformComponent.root.gameObject.prefabRoot; }
         }
 
-        // True when the object's behaviours get messages: a live, active scene object.
         internal bool runs
         {
             get { return !isDestroyed && activeInHierarchy && !isPrefab; }
@@ -73,29 +64,28 @@ namespace UnityEngine
             }
         }
 
-        [Obsolete("GameObject.active is obsolete. Use GameObject.SetActive(), activeSelf or activeInHierarchy.")]
         public bool active
         {
-            get { return activeInHierarchy; }
             set { SetActive(value); }
         }
 
         public void SetActive(bool value)
         {
-            if (activeSelfValue == value)
-            {
-                return;
-            }
+            ChangeRunning(() => activeSelfValue = value);
+        }
+
+        // Awake/OnEnable or OnDisable follow when the change starts or stops the object running.
+        internal void ChangeRunning(Action change)
+        {
             bool wasRunning = runs;
-            activeSelfValue = value;
+            change();
             if (runs != wasRunning)
             {
                 ActivationChanged();
             }
         }
 
-        // Awake/OnEnable or OnDisable for this object and its self-active children after its running state changed.
-        internal void ActivationChanged()
+        void ActivationChanged()
         {
             foreach (Component c in components.ToArray())
             {
@@ -115,40 +105,25 @@ namespace UnityEngine
             return components.OfType<T>().FirstOrDefault();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return components.FirstOrDefault(type.IsInstanceOfType);
-        }
-
         public T[] GetComponents<T>()
         {
             return components.OfType<T>().ToArray();
         }
 
-        public T GetComponentInChildren<T>(bool includeInactive = false)
+        public T GetComponentInChildren<T>()
         {
-            return GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+            return GetComponentsInChildren<T>().FirstOrDefault();
         }
 
         // Self first, then children depth-first; objects inactive in the hierarchy are skipped unless includeInactive.
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
-            var found = new List<T>();
-            CollectInChildren(found, includeInactive);
-            return found.ToArray();
-        }
-
-        void CollectInChildren<T>(List<T> found, bool includeInactive)
-        {
             if (!includeInactive && !activeInHierarchy)
             {
-                return;
+                return new T[0];
             }
-            found.AddRange(components.OfType<T>());
-            foreach (Transform child in transformComponent.children)
-            {
-                child.gameObject.CollectInChildren(found, includeInactive);
-            }
+            return components.OfType<T>()
+                .Concat(transformComponent.children.SelectMany(child => child.gameObject.GetComponentsInChildren<T>(includeInactive))).ToArray();
         }
 
         public T AddComponent<T>() where T : Component
@@ -156,7 +131,7 @@ namespace UnityEngine
             return (T)AddComponent(typeof(T));
         }
 
-        // Awake and OnEnable run at once when the object is active in a scene (not a prefab).
+        // Required components are added first; Awake and OnEnable run at once on an active scene object.
         public Component AddComponent(Type type)
         {
             if (type == typeof(Transform))
@@ -165,17 +140,12 @@ namespace UnityEngine
             }
             foreach (RequireComponent require in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (Type needed in new[] { require.m_Type0, require.m_Type1, require.m_Type2 })
+                if (!components.Any(require.requiredComponent.IsInstanceOfType))
                 {
-                    if (needed != null && GetComponent(needed) == null)
-                    {
-                        AddComponent(needed);
-                    }
+                    AddComponent(require.requiredComponent);
                 }
             }
-            var component = (Component)Activator.CreateInstance(type, true);
-            component.owner = this;
-            components.Add(component);
+            Component component = NewComponent(type);
             if (runs)
             {
                 (component as MonoBehaviour)?.SyncActivation();
@@ -183,18 +153,26 @@ namespace UnityEngine
             return component;
         }
 
+        Component NewComponent(Type type)
+        {
+            var component = (Component)Activator.CreateInstance(type, true);
+            component.owner = this;
+            components.Add(component);
+            return component;
+        }
+
         public void SendMessage(string methodName)
         {
-            Send(methodName, Array.Empty<object>());
+            SendMessage(methodName, Array.Empty<object>());
         }
 
         public void SendMessage(string methodName, object value)
         {
-            Send(methodName, new[] { value });
+            SendMessage(methodName, new[] { value });
         }
 
-        // Calls the method (any visibility, whole class chain) on every MonoBehaviour; as in Unity, not on inactive objects.
-        void Send(string methodName, object[] args)
+        // As in Unity, inactive objects get no messages.
+        void SendMessage(string methodName, object[] args)
         {
             if (!runs)
             {
@@ -209,15 +187,14 @@ namespace UnityEngine
             }
         }
 
-        // Destroys the object and its children: OnDisable and OnDestroy first, then they all read as null.
+        // With its children: OnDisable and OnDestroy first, then they all read as null.
         internal override void DestroyNow()
         {
             if (isDestroyed)
             {
                 return;
             }
-            var tree = new List<GameObject>();
-            CollectTree(tree);
+            GameObject[] tree = GetComponentsInChildren<Transform>(true).Select(t => t.gameObject).ToArray();
             foreach (GameObject go in tree)
             {
                 foreach (Component c in go.components.ToArray())
@@ -226,7 +203,12 @@ namespace UnityEngine
                 }
             }
             transformComponent.DetachFromParent();
-            foreach (GameObject go in tree)
+            MarkDestroyed(tree);
+        }
+
+        static void MarkDestroyed(GameObject[] objects)
+        {
+            foreach (GameObject go in objects)
             {
                 go.isDestroyed = true;
                 go.components.ForEach(c => c.isDestroyed = true);
@@ -234,23 +216,16 @@ namespace UnityEngine
             }
         }
 
-        void CollectTree(List<GameObject> tree)
-        {
-            tree.Add(this);
-            foreach (Transform child in transformComponent.children)
-            {
-                child.gameObject.CollectTree(tree);
-            }
-        }
-
-        // Deep copy for Instantiate: objects and components first (no messages), then fields with references remapped, then Awake/OnEnable.
+        // The whole copy is built and its fields set before any Awake/OnEnable.
         internal static GameObject CloneTree(GameObject source, Action<Transform> place, Dictionary<Object, Object> map)
         {
-            var pairs = new List<KeyValuePair<Component, Component>>();
-            GameObject root = CopyShell(source, null, map, pairs);
-            foreach (KeyValuePair<Component, Component> pair in pairs)
+            GameObject root = CopyShell(source, null, map);
+            foreach (KeyValuePair<Object, Object> pair in map.ToArray())
             {
-                CopyFields(pair.Key, pair.Value, map);
+                if (pair.Key is Component && !(pair.Key is Transform))
+                {
+                    CopyFields(pair.Key, pair.Value, map);
+                }
             }
             root.name = source.name + "(Clone)";
             place?.Invoke(root.transform);
@@ -261,44 +236,31 @@ namespace UnityEngine
             return root;
         }
 
-        static GameObject CopyShell(GameObject source, Transform parent, Dictionary<Object, Object> map, List<KeyValuePair<Component, Component>> pairs)
+        static GameObject CopyShell(GameObject source, Transform parent, Dictionary<Object, Object> map)
         {
             var go = new GameObject(source.name) { layer = source.layer, activeSelfValue = source.activeSelfValue };
             map[source] = go;
             map[source.transformComponent] = go.transformComponent;
             go.transformComponent.CopyLocal(source.transformComponent, parent);
-            foreach (Component c in source.components)
+            foreach (Component c in source.components.Where(c => !(c is Transform)))
             {
-                if (c is Transform)
-                {
-                    continue;
-                }
-                var copy = (Component)Activator.CreateInstance(c.GetType(), true);
-                copy.owner = go;
+                Component copy = go.NewComponent(c.GetType());
                 if (c is Behaviour behaviour)
                 {
                     ((Behaviour)copy).enabledValue = behaviour.enabledValue;
                 }
-                go.components.Add(copy);
                 map[c] = copy;
-                pairs.Add(new KeyValuePair<Component, Component>(c, copy));
             }
             foreach (Transform child in source.transformComponent.children)
             {
-                CopyShell(child.gameObject, go.transformComponent, map, pairs);
+                CopyShell(child.gameObject, go.transformComponent, map);
             }
             return go;
         }
 
-        // Host.Reset: scene objects read as null from now on, prefabs are forgotten; no messages.
         internal static void ResetAll()
         {
-            foreach (GameObject go in all.ToArray())
-            {
-                go.isDestroyed = true;
-                go.components.ForEach(c => c.isDestroyed = true);
-            }
-            all.Clear();
+            MarkDestroyed(all.ToArray());
         }
     }
 }

@@ -8,7 +8,7 @@ namespace UnityEngine
     {
         public static int frameCount { get; private set; }
 
-        // One frame: time; Start for new behaviours; physics; Update; coroutines; LateUpdate; OnGUI; destroys; per-frame input cleared.
+        // Start; physics; Update; coroutines; LateUpdate; OnGUI; destroys.
         public static void Frame(float deltaTime = 1f / 30f)
         {
             frameCount++;
@@ -56,7 +56,6 @@ namespace UnityEngine
             }
         }
 
-        // For tests: every scene object is gone at once (no messages), prefabs are forgotten, time, input, physics, camera and GUI start over.
         public static void Reset()
         {
             GameObject.ResetAll();

@@ -1,34 +1,27 @@
 // Stand-in for UnityEngine.Input (plain, not Unity): keys and mouse as the host sets them; "down"/"up" last one frame.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public static class Input
     {
-        const int MouseButtons = 7;
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), pressed = new HashSet<KeyCode>(), released = new HashSet<KeyCode>();
-        static readonly bool[] mouseHeld = new bool[MouseButtons], mousePressed = new bool[MouseButtons], mouseReleased = new bool[MouseButtons];
+        static readonly bool[] mouseHeld = new bool[7], mousePressed = new bool[7];
 
         public static Vector3 mousePosition { get; private set; }
-
-        public static bool anyKey
-        {
-            get { return held.Count > 0 || System.Array.IndexOf(mouseHeld, true) >= 0; }
-        }
 
         public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return pressed.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return released.Contains(key); }
         public static bool GetMouseButton(int button) { return Valid(button) && mouseHeld[button]; }
         public static bool GetMouseButtonDown(int button) { return Valid(button) && mousePressed[button]; }
-        public static bool GetMouseButtonUp(int button) { return Valid(button) && mouseReleased[button]; }
 
         static bool Valid(int button)
         {
-            return button >= 0 && button < MouseButtons;
+            return button >= 0 && button < mouseHeld.Length;
         }
 
-        // Host side.
         public static void SetMousePosition(Vector3 position)
         {
             mousePosition = position;
@@ -39,7 +32,7 @@ namespace UnityEngine
             if (Valid(button) && mouseHeld[button] != down)
             {
                 mouseHeld[button] = down;
-                (down ? mousePressed : mouseReleased)[button] = true;
+                mousePressed[button] |= down;
             }
         }
 
@@ -63,15 +56,14 @@ namespace UnityEngine
         {
             pressed.Clear();
             released.Clear();
-            System.Array.Clear(mousePressed);
-            System.Array.Clear(mouseReleased);
+            Array.Clear(mousePressed);
         }
 
         internal static void ResetState()
         {
             EndFrame();
             held.Clear();
-            System.Array.Clear(mouseHeld);
+            Array.Clear(mouseHeld);
             mousePosition = Vector3.zero;
         }
     }

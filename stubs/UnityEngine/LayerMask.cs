@@ -10,8 +10,6 @@ namespace UnityEngine
             "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI", null, null,
         };
 
-        public int value;
-
         public static int NameToLayer(string layerName)
         {
             int layer = names.IndexOf(layerName);
@@ -22,13 +20,5 @@ namespace UnityEngine
             }
             return layer;
         }
-
-        public static string LayerToName(int layer)
-        {
-            return layer >= 0 && layer < names.Count ? names[layer] ?? "" : "";
-        }
-
-        public static implicit operator int(LayerMask mask) { return mask.value; }
-        public static implicit operator LayerMask(int value) { return new LayerMask { value = value }; }
     }
 }

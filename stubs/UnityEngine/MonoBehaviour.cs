@@ -14,10 +14,14 @@ namespace UnityEngine
         bool enableSent;
         internal bool started;
 
-        // Active and enabled in a running scene object: gets Start, Update, LateUpdate and OnGUI.
         internal bool running
         {
             get { return enableSent && !isDestroyed; }
+        }
+
+        bool objectRuns
+        {
+            get { return !isDestroyed && owner != null && owner.runs; }
         }
 
         public Coroutine StartCoroutine(IEnumerator routine)
@@ -26,7 +30,7 @@ namespace UnityEngine
             {
                 return null;
             }
-            if (isDestroyed || owner == null || !owner.runs)
+            if (!objectRuns)
             {
                 Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
                 return null;
@@ -38,44 +42,27 @@ namespace UnityEngine
         {
             if (routine != null && ReferenceEquals(routine.owner, this))
             {
-                routine.Stop();
+                routine.finished = true;
             }
         }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            Coroutine.StopAll(this, routine);
-        }
-
-        public void StopAllCoroutines()
-        {
-            Coroutine.StopAll(this, null);
-        }
-
-        // Awake on the first activation, then OnEnable/OnDisable to match "enabled on a running object".
+        // Awake on the first activation, then OnEnable/OnDisable as enabled-and-active changes.
         internal void SyncActivation()
         {
-            bool objectRuns = !isDestroyed && owner != null && owner.runs;
             if (objectRuns && !awoken)
             {
                 awoken = true;
                 Send("Awake");
-                objectRuns = !isDestroyed && owner.runs;
             }
             bool wanted = objectRuns && enabledValue;
-            if (wanted && !enableSent)
+            if (wanted != enableSent)
             {
-                enableSent = true;
-                Send("OnEnable");
-            }
-            else if (!wanted && enableSent)
-            {
-                enableSent = false;
-                Send("OnDisable");
+                enableSent = wanted;
+                Send(wanted ? "OnEnable" : "OnDisable");
             }
             if (!objectRuns)
             {
-                Coroutine.StopAll(this, null);
+                Coroutine.StopAll(this);
             }
         }
 
@@ -91,7 +78,7 @@ namespace UnityEngine
                 awoken = false;
                 Send("OnDestroy");
             }
-            Coroutine.StopAll(this, null);
+            Coroutine.StopAll(this);
         }
 
         internal bool HasMessage(string methodName)
@@ -99,13 +86,8 @@ namespace UnityEngine
             return FindMethod(GetType(), methodName, 0) != null;
         }
 
-        internal void Send(string methodName)
-        {
-            Send(methodName, Array.Empty<object>());
-        }
-
-        // Invokes the message if this class chain has it; exceptions are logged, as Unity does. An IEnumerator result runs as a coroutine.
-        internal void Send(string methodName, object[] args)
+        // Exceptions are logged, as Unity does; an IEnumerator result runs as a coroutine.
+        internal void Send(string methodName, params object[] args)
         {
             MethodInfo method = FindMethod(GetType(), methodName, args.Length);
             if (method == null)
@@ -114,8 +96,7 @@ namespace UnityEngine
             }
             try
             {
-                object result = method.Invoke(this, method.GetParameters().Length == 0 ? null : args);
-                if (result is IEnumerator routine)
+                if (method.Invoke(this, method.GetParameters().Length == 0 ? null : args) is IEnumerator routine)
                 {
                     StartCoroutine(routine);
                 }
@@ -130,7 +111,7 @@ namespace UnityEngine
             }
         }
 
-        // Most derived declaration first; with one argument a one-parameter method is preferred, else a parameterless one.
+        // Most derived first; a method may take the argument or ignore it.
         static MethodInfo FindMethod(Type type, string methodName, int argCount)
         {
             var key = (type, methodName, argCount);

@@ -77,11 +77,6 @@ namespace UnityEngine
             });
         }
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return (T)Clone(original, null);
-        }
-
         static Object Clone(Object original, Action<Transform> place)
         {
             if (IsNull(original))
@@ -101,7 +96,7 @@ namespace UnityEngine
             return original is GameObject ? root : map[original];
         }
 
-        // Copies every field declared below the engine base types, pointing references into the copied hierarchy at the copies.
+        // References into the copied hierarchy point at the copies.
         internal static void CopyFields(Object from, Object to, Dictionary<Object, Object> map)
         {
             for (Type t = from.GetType(); t != typeof(Object) && t != typeof(Component) && t != typeof(Behaviour)
@@ -147,7 +142,6 @@ namespace UnityEngine
             return value;
         }
 
-        // Takes effect at the end of the frame (Host.Frame), as in Unity.
         public static void Destroy(Object obj)
         {
             if (IsNull(obj) || pendingDestroy.Contains(obj))
@@ -196,16 +190,11 @@ namespace UnityEngine
             pendingDestroy.Clear();
         }
 
-        // Live scene objects (active in hierarchy) of the type, or their components of the type.
         public static Object[] FindObjectsOfType(Type type)
         {
             var found = new List<Object>();
-            foreach (GameObject go in GameObject.sceneObjects)
+            foreach (GameObject go in GameObject.sceneObjects.Where(go => go.activeInHierarchy))
             {
-                if (!go.activeInHierarchy)
-                {
-                    continue;
-                }
                 if (type.IsInstanceOfType(go))
                 {
                     found.Add(go);

@@ -10,49 +10,43 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
             RaycastHit[] hits = RaycastAll(ray);
-            hitInfo = hits.Length > 0 ? hits[0] : new RaycastHit();
+            hitInfo = hits.FirstOrDefault();
             return hits.Length > 0;
         }
 
-        // Every box the ray meets, nearest first. A box holding the origin counts as hit at distance 0 (so a camera inside still finds it).
+        // Nearest first; a box holding the origin is hit at distance 0.
         public static RaycastHit[] RaycastAll(Ray ray)
         {
             var hits = new List<RaycastHit>();
             foreach (BoxCollider box in Object.AllSceneComponents().OfType<BoxCollider>())
             {
-                if (!box.enabled || !box.gameObject.activeInHierarchy)
+                if (box.enabled && box.gameObject.activeInHierarchy && Enters(ray, box, out float t))
                 {
-                    continue;
-                }
-                Vector3 min, max;
-                box.WorldBounds(out min, out max);
-                float t;
-                if (Enters(ray, min, max, out t))
-                {
-                    hits.Add(new RaycastHit { collider = box, point = ray.GetPoint(t), distance = t });
+                    hits.Add(new RaycastHit { collider = box, distance = t });
                 }
             }
             return hits.OrderBy(h => h.distance).ToArray();
         }
 
-        // Slab test: the first t >= 0 at which the ray is inside the box.
-        private static bool Enters(Ray ray, Vector3 min, Vector3 max, out float t)
+        static bool Enters(Ray ray, BoxCollider box, out float t)
         {
+            Vector3 s = box.transform.lossyScale, c = box.transform.TransformPoint(box.center);
             float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
-            float[] lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
+            float[] centre = { c.x, c.y, c.z }, half = { Math.Abs(box.size.x * s.x) / 2f, Math.Abs(box.size.y * s.y) / 2f, Math.Abs(box.size.z * s.z) / 2f };
             float tMin = 0f, tMax = float.PositiveInfinity;
+            t = 0f;
             for (int k = 0; k < 3; k++)
             {
+                float lo = centre[k] - half[k], hi = centre[k] + half[k];
                 if (d[k] == 0f)
                 {
-                    if (o[k] < lo[k] || o[k] > hi[k])
+                    if (o[k] < lo || o[k] > hi)
                     {
-                        t = 0f;
                         return false;
                     }
                     continue;
                 }
-                float t1 = (lo[k] - o[k]) / d[k], t2 = (hi[k] - o[k]) / d[k];
+                float t1 = (lo - o[k]) / d[k], t2 = (hi - o[k]) / d[k];
                 tMin = Math.Max(tMin, Math.Min(t1, t2));
                 tMax = Math.Min(tMax, Math.Max(t1, t2));
             }

@@ -9,7 +9,7 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         static string filePath = Path.Combine(Environment.CurrentDirectory, "PlayerPrefs.json");
-        static Dictionary<string, object> store;
+        static Saved store;
 
         // Setting another path forgets the loaded values; the file is read when next needed.
         public static string FilePath
@@ -35,30 +35,18 @@ namespace UnityEngine
             NumberHandling = System.Text.Json.Serialization.JsonNumberHandling.AllowNamedFloatingPointLiterals,
         };
 
-        static Dictionary<string, object> Values
+        static Saved Values
         {
             get
             {
                 if (store == null)
                 {
-                    store = new Dictionary<string, object>();
+                    store = new Saved();
                     if (File.Exists(filePath))
                     {
                         try
                         {
-                            Saved saved = JsonSerializer.Deserialize<Saved>(File.ReadAllText(filePath), options) ?? new Saved();
-                            foreach (var pair in saved.ints)
-                            {
-                                store[pair.Key] = pair.Value;
-                            }
-                            foreach (var pair in saved.floats)
-                            {
-                                store[pair.Key] = pair.Value;
-                            }
-                            foreach (var pair in saved.strings)
-                            {
-                                store[pair.Key] = pair.Value;
-                            }
+                            store = JsonSerializer.Deserialize<Saved>(File.ReadAllText(filePath), options) ?? store;
                         }
                         catch (Exception e) when (e is JsonException || e is IOException)
                         {
@@ -70,41 +58,41 @@ namespace UnityEngine
             }
         }
 
-        static T Get<T>(string key, T defaultValue)
+        static T Get<T>(Dictionary<string, T> values, string key, T defaultValue)
         {
-            return Values.TryGetValue(key, out object value) && value is T typed ? typed : defaultValue;
+            return values.TryGetValue(key, out T value) ? value : defaultValue;
         }
 
-        public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
-        public static float GetFloat(string key, float defaultValue = 0f) { return Get(key, defaultValue); }
-        public static string GetString(string key, string defaultValue = "") { return Get(key, defaultValue); }
-        public static void SetInt(string key, int value) { Values[key] = value; }
-        public static void SetFloat(string key, float value) { Values[key] = value; }
-        public static void SetString(string key, string value) { Values[key] = value ?? ""; }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { Values.Remove(key); }
+        // A key holds one value of one type, as in Unity.
+        static void Set<T>(Dictionary<string, T> values, string key, T value)
+        {
+            DeleteKey(key);
+            values[key] = value;
+        }
 
-        // Forgets every value (the file changes on the next Save).
+        public static int GetInt(string key, int defaultValue) { return Get(Values.ints, key, defaultValue); }
+        public static float GetFloat(string key, float defaultValue) { return Get(Values.floats, key, defaultValue); }
+        public static string GetString(string key, string defaultValue) { return Get(Values.strings, key, defaultValue); }
+        public static void SetInt(string key, int value) { Set(Values.ints, key, value); }
+        public static void SetFloat(string key, float value) { Set(Values.floats, key, value); }
+        public static void SetString(string key, string value) { Set(Values.strings, key, value ?? ""); }
+
+        public static void DeleteKey(string key)
+        {
+            Values.ints.Remove(key);
+            Values.floats.Remove(key);
+            Values.strings.Remove(key);
+        }
+
         public static void DeleteAll()
         {
-            store = new Dictionary<string, object>();
+            store = new Saved();
         }
 
         public static void Save()
         {
-            var saved = new Saved();
-            foreach (var pair in Values)
-            {
-                switch (pair.Value)
-                {
-                    case int i: saved.ints[pair.Key] = i; break;
-                    case float f: saved.floats[pair.Key] = f; break;
-                    case string s: saved.strings[pair.Key] = s; break;
-                }
-            }
-            string directory = Path.GetDirectoryName(Path.GetFullPath(filePath));
-            Directory.CreateDirectory(directory);
-            File.WriteAllText(filePath, JsonSerializer.Serialize(saved, options));
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(filePath)));
+            File.WriteAllText(filePath, JsonSerializer.Serialize(Values, options));
         }
     }
 }

@@ -10,12 +10,6 @@ namespace UnityEngine
             generator = new System.Random(seed);
         }
 
-        public static float value
-        {
-            get { return (float)generator.NextDouble(); }
-        }
-
-        // Both ends included.
         public static float Range(float min, float max)
         {
             return min + (float)generator.NextDouble() * (max - min);

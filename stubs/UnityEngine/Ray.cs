@@ -12,10 +12,5 @@ namespace UnityEngine
             float length = direction.magnitude;
             this.direction = length > 0f ? direction / length : direction;
         }
-
-        public Vector3 GetPoint(float distance)
-        {
-            return origin + direction * distance;
-        }
     }
 }

@@ -4,11 +4,7 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         public Collider2D collider { get; internal set; }
-        public Vector2 point { get; internal set; }
-        public Vector2 normal { get; internal set; }
         public Vector2 centroid { get; internal set; }
-        public float distance { get; internal set; }
-        public float fraction { get; internal set; }
 
         public static implicit operator bool(RaycastHit2D hit)
         {

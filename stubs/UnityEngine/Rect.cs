@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine.Rect (plain, not Unity): an axis-aligned rectangle (x, y is the top-left corner in GUI space).
-using System.Globalization;
-
 namespace UnityEngine
 {
     public struct Rect
@@ -18,22 +16,9 @@ namespace UnityEngine
             this.height = height;
         }
 
-        public float xMin { get { return x; } }
-        public float yMin { get { return y; } }
-        public float xMax { get { return x + width; } }
-        public float yMax { get { return y + height; } }
-        public Vector2 position { get { return new Vector2(x, y); } }
-        public Vector2 size { get { return new Vector2(width, height); } }
-        public Vector2 center { get { return new Vector2(x + width / 2f, y + height / 2f); } }
-
         public bool Contains(Vector2 point)
         {
-            return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
+            return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
         }
     }
 }

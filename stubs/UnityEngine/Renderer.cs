@@ -1,9 +1,8 @@
-// Stand-in for UnityEngine's Renderer (plain, not Unity): keeps its sorting order and enabled flag; draws nothing.
+// Stand-in for UnityEngine's Renderer (plain, not Unity): keeps its sorting order; draws nothing.
 namespace UnityEngine
 {
     public class Renderer : Component
     {
         public int sortingOrder { get; set; }
-        public bool enabled { get; set; } = true;
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's RequireComponent attribute (plain, not Unity): GameObject.AddComponent adds the required components first.
+// Stand-in for UnityEngine's RequireComponent attribute (plain, not Unity): GameObject.AddComponent adds the required component first.
 using System;
 
 namespace UnityEngine
@@ -6,23 +6,11 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        public Type m_Type0;
-        public Type m_Type1;
-        public Type m_Type2;
+        public readonly Type requiredComponent;
 
         public RequireComponent(Type requiredComponent)
         {
-            m_Type0 = requiredComponent;
-        }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2) : this(requiredComponent)
-        {
-            m_Type1 = requiredComponent2;
-        }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) : this(requiredComponent, requiredComponent2)
-        {
-            m_Type2 = requiredComponent3;
+            this.requiredComponent = requiredComponent;
         }
     }
 }

@@ -16,10 +16,5 @@ namespace UnityEngine
         {
             return registered.TryGetValue(path, out Object obj) && obj != null ? obj : null;
         }
-
-        public static T Load<T>(string path) where T : Object
-        {
-            return Load(path) as T;
-        }
     }
 }

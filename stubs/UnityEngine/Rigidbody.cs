@@ -5,4 +5,16 @@ namespace UnityEngine
     {
         public RigidbodyConstraints constraints { get; set; }
     }
+
+    [System.Flags]
+    public enum RigidbodyConstraints
+    {
+        None = 0,
+        FreezePositionX = 2,
+        FreezePositionY = 4,
+        FreezePositionZ = 8,
+        FreezeRotationX = 16,
+        FreezeRotationY = 32,
+        FreezeRotationZ = 64,
+    }
 }

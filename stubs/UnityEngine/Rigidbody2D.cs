@@ -6,18 +6,10 @@ namespace UnityEngine
         public Vector2 velocity { get; set; }
         public float gravityScale { get; set; } = 1f;
         public bool isKinematic { get; set; }
-        public float angularVelocity { get; set; }
-
-        // The z angle in degrees of the object's rotation.
-        public float rotation
-        {
-            get { return transform.rotation.eulerAngles.z; }
-            set { transform.rotation = Quaternion.Euler(0f, 0f, value); }
-        }
 
         public void MoveRotation(float angle)
         {
-            rotation = angle;
+            transform.rotation = Quaternion.Euler(0f, 0f, angle);
         }
     }
 }

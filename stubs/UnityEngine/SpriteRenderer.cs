@@ -1,9 +1,8 @@
-// Stand-in for UnityEngine's SpriteRenderer (plain, not Unity): keeps its colour and sprite; draws nothing.
+// Stand-in for UnityEngine's SpriteRenderer (plain, not Unity): keeps its colour; draws nothing.
 namespace UnityEngine
 {
     public sealed class SpriteRenderer : Renderer
     {
         public Color color { get; set; } = Color.white;
-        public Object sprite { get; set; }
     }
 }

@@ -8,12 +8,6 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float time { get; private set; }
-        public static float unscaledTime { get; private set; }
-
-        public static int frameCount
-        {
-            get { return Host.frameCount; }
-        }
 
         public static float timeScale
         {
@@ -24,14 +18,13 @@ namespace UnityEngine
         internal static void Advance(float realDelta)
         {
             unscaledDeltaTime = realDelta;
-            unscaledTime += realDelta;
             deltaTime = realDelta * scale;
             time += deltaTime;
         }
 
         internal static void ResetState()
         {
-            deltaTime = unscaledDeltaTime = time = unscaledTime = 0f;
+            deltaTime = unscaledDeltaTime = time = 0f;
             scale = 1f;
         }
     }

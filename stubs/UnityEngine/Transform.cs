@@ -1,14 +1,10 @@
 // Stand-in for UnityEngine.Transform (plain, not Unity): position, rotation and scale in a parent/child hierarchy.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
-        Vector3 localPositionValue = Vector3.zero;
-        Quaternion localRotationValue = Quaternion.identity;
-        Vector3 localScaleValue = Vector3.one;
         Transform parentValue;
         internal readonly List<Transform> children = new List<Transform>();
 
@@ -16,40 +12,20 @@ namespace UnityEngine
         {
         }
 
-        public Vector3 localPosition
-        {
-            get { return localPositionValue; }
-            set { localPositionValue = value; }
-        }
-
-        public Quaternion localRotation
-        {
-            get { return localRotationValue; }
-            set { localRotationValue = value; }
-        }
-
-        public Vector3 localScale
-        {
-            get { return localScaleValue; }
-            set { localScaleValue = value; }
-        }
-
-        public Vector3 localEulerAngles
-        {
-            get { return localRotationValue.eulerAngles; }
-            set { localRotationValue = Quaternion.Euler(value); }
-        }
+        public Vector3 localPosition { get; set; } = Vector3.zero;
+        public Quaternion localRotation { get; set; } = Quaternion.identity;
+        public Vector3 localScale { get; set; } = Vector3.one;
 
         public Vector3 position
         {
-            get { return parentValue == null ? localPositionValue : parentValue.TransformPoint(localPositionValue); }
-            set { localPositionValue = parentValue == null ? value : parentValue.InverseTransformPoint(value); }
+            get { return parentValue == null ? localPosition : parentValue.TransformPoint(localPosition); }
+            set { localPosition = parentValue == null ? value : parentValue.InverseTransformPoint(value); }
         }
 
         public Quaternion rotation
         {
-            get { return parentValue == null ? localRotationValue : parentValue.rotation * localRotationValue; }
-            set { localRotationValue = parentValue == null ? value : Quaternion.Inverse(parentValue.rotation) * value; }
+            get { return parentValue == null ? localRotation : parentValue.rotation * localRotation; }
+            set { localRotation = parentValue == null ? value : Quaternion.Inverse(parentValue.rotation) * value; }
         }
 
         public Vector3 eulerAngles
@@ -61,7 +37,7 @@ namespace UnityEngine
         // Product of the scales up the hierarchy (rotation skew ignored).
         public Vector3 lossyScale
         {
-            get { return parentValue == null ? localScaleValue : Vector3.Scale(parentValue.lossyScale, localScaleValue); }
+            get { return parentValue == null ? localScale : Scale(parentValue.lossyScale, localScale, false); }
         }
 
         public Transform parent
@@ -70,7 +46,7 @@ namespace UnityEngine
             set { SetParent(value, true); }
         }
 
-        public Transform root
+        internal Transform root
         {
             get { return parentValue == null ? this : parentValue.root; }
         }
@@ -85,12 +61,12 @@ namespace UnityEngine
             return children[index];
         }
 
-        // With worldPositionStays the world position, rotation and scale are kept (as Unity's parent setter does).
+        // Unity's parent setter keeps the world position, rotation and scale.
         public void SetParent(Transform newParent, bool worldPositionStays = true)
         {
             if (newParent == null)
             {
-                newParent = null;
+                newParent = null; // a destroyed parent counts as none
             }
             if (ReferenceEquals(newParent, parentValue))
             {
@@ -104,71 +80,56 @@ namespace UnityEngine
                     return;
                 }
             }
-            bool wasRunning = gameObject.runs;
-            Vector3 worldPosition = position, worldScale = lossyScale;
-            Quaternion worldRotation = rotation;
-            parentValue?.children.Remove(this);
-            parentValue = newParent;
-            newParent?.children.Add(this);
-            if (worldPositionStays)
+            gameObject.ChangeRunning(() =>
             {
-                rotation = worldRotation;
-                position = worldPosition;
-                localScaleValue = newParent == null ? worldScale : Divide(worldScale, newParent.lossyScale);
-            }
-            if (gameObject.runs != wasRunning)
-            {
-                gameObject.ActivationChanged();
-            }
-        }
-
-        // A path "a/b" goes down one level per name; a plain name finds a direct child.
-        public Transform Find(string path)
-        {
-            Transform current = this;
-            foreach (string part in path.Split('/'))
-            {
-                current = current.children.Find(c => c.name == part);
-                if (current == null)
+                Vector3 worldPosition = position, worldScale = lossyScale;
+                Quaternion worldRotation = rotation;
+                parentValue?.children.Remove(this);
+                parentValue = newParent;
+                newParent?.children.Add(this);
+                if (worldPositionStays)
                 {
-                    return null;
+                    rotation = worldRotation;
+                    position = worldPosition;
+                    localScale = newParent == null ? worldScale : Scale(worldScale, newParent.lossyScale, true);
                 }
-            }
-            return current;
+            });
         }
 
         public Transform FindChild(string name)
         {
-            return Find(name);
+            Transform current = this;
+            foreach (string part in name.Split('/'))
+            {
+                current = current?.children.Find(c => c.name == part);
+            }
+            return current;
         }
 
         public Vector3 TransformPoint(Vector3 point)
         {
-            Vector3 inParent = localPositionValue + localRotationValue * Vector3.Scale(localScaleValue, point);
+            Vector3 inParent = localPosition + localRotation * Scale(localScale, point, false);
             return parentValue == null ? inParent : parentValue.TransformPoint(inParent);
         }
 
         public Vector3 InverseTransformPoint(Vector3 point)
         {
             Vector3 inParent = parentValue == null ? point : parentValue.InverseTransformPoint(point);
-            return Divide(Quaternion.Inverse(localRotationValue) * (inParent - localPositionValue), localScaleValue);
+            return Scale(Quaternion.Inverse(localRotation) * (inParent - localPosition), localScale, true);
         }
 
-        public IEnumerator GetEnumerator()
+        static Vector3 Scale(Vector3 a, Vector3 b, bool divide)
         {
-            return children.ToArray().GetEnumerator();
-        }
-
-        static Vector3 Divide(Vector3 a, Vector3 b)
-        {
-            return new Vector3(b.x == 0f ? 0f : a.x / b.x, b.y == 0f ? 0f : a.y / b.y, b.z == 0f ? 0f : a.z / b.z);
+            return divide
+                ? new Vector3(b.x == 0f ? 0f : a.x / b.x, b.y == 0f ? 0f : a.y / b.y, b.z == 0f ? 0f : a.z / b.z)
+                : new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
         }
 
         internal void CopyLocal(Transform source, Transform newParent)
         {
-            localPositionValue = source.localPositionValue;
-            localRotationValue = source.localRotationValue;
-            localScaleValue = source.localScaleValue;
+            localPosition = source.localPosition;
+            localRotation = source.localRotation;
+            localScale = source.localScale;
             parentValue = newParent;
             newParent?.children.Add(this);
         }
