@@ -123,7 +123,6 @@ namespace Boomlagoon.JSON
             }
         }
 
-        // Closes a list written with a comma after each item.
         private static void EndWith(StringBuilder sb, char close)
         {
             if (sb[sb.Length - 1] == ',') sb.Length--;
@@ -183,7 +182,6 @@ namespace Boomlagoon.JSON
             }
         }
 
-        // Integers without fraction or exponent are Long (Ulong when only that fits), other numbers Number.
         private static JSONValue From(JsonElement element)
         {
             switch (element.ValueKind)

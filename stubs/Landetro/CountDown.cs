@@ -57,7 +57,6 @@ namespace Landetro
             }
         }
 
-        // Whole seconds rounded up: "mm:ss", or "hh:mm" when hideSeconds.
         private void Show()
         {
             UILabel label = GetComponent<UILabel>();

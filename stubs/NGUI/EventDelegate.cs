@@ -19,16 +19,10 @@ public class EventDelegate
         if (callback != null) callback();
     }
 
-    public static EventDelegate Set(List<EventDelegate> list, Callback callback)
+    public static EventDelegate Set(List<EventDelegate> list, Callback callback, bool oneShot = false)
     {
         list.Clear();
-        return Add(list, callback);
-    }
-
-    public static void Set(List<EventDelegate> list, Callback callback, bool oneShot)
-    {
-        list.Clear();
-        Add(list, callback, oneShot);
+        return Add(list, callback, oneShot);
     }
 
     public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot = false)

@@ -21,7 +21,6 @@ public static class Localization
         return column > 0 && column < row.Length && row[column].Length > 0 ? row[column] : key;
     }
 
-    // First line "KEY,<language>,...", then a key and its texts per line.
     public static void Load(string path)
     {
         languages = new string[0];

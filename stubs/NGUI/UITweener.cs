@@ -20,8 +20,8 @@ public abstract class UITweener : MonoBehaviour
         PingPong
     }
 
-    public Method method = Method.Linear;
-    public Style style = Style.Once;
+    public Method method;
+    public Style style;
     public bool ignoreTimeScale = true;
     public float delay;
     public float duration = 1f;

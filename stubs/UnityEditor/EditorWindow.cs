@@ -1,7 +1,6 @@
 // Stand-in for UnityEditor.EditorWindow (plain, not Unity): a window of fixed size whose OnGUI the host draws with DrawGUI.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 namespace UnityEditor
@@ -26,30 +25,11 @@ namespace UnityEditor
         {
         }
 
-        // Host side: one OnGUI pass.
         public void DrawGUI()
         {
             GUI.BeginFrame();
-            try
-            {
-                for (Type t = GetType(); t != typeof(EditorWindow); t = t.BaseType)
-                {
-                    MethodInfo onGui = t.GetMethod("OnGUI", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                    if (onGui != null)
-                    {
-                        onGui.Invoke(this, null);
-                        break;
-                    }
-                }
-            }
-            catch (TargetInvocationException e)
-            {
-                Debug.LogException(e.InnerException ?? e);
-            }
-            finally
-            {
-                GUI.EndFrame();
-            }
+            MonoBehaviour.Call(this, "OnGUI", new object[0]);
+            GUI.EndFrame();
         }
     }
 }

@@ -55,11 +55,6 @@ namespace UnityEngine
             return new Vector3(position.x * Screen.width, position.y * Screen.height, position.z);
         }
 
-        public Vector3 ScreenToViewportPoint(Vector3 position)
-        {
-            return new Vector3(position.x / Screen.width, position.y / Screen.height, position.z);
-        }
-
         public Vector3 WorldToScreenPoint(Vector3 position)
         {
             return ViewportToScreenPoint(WorldToViewportPoint(position));
@@ -67,7 +62,7 @@ namespace UnityEngine
 
         public Vector3 ScreenToWorldPoint(Vector3 position)
         {
-            return ViewportToWorldPoint(ScreenToViewportPoint(position));
+            return ViewportToWorldPoint(new Vector3(position.x / Screen.width, position.y / Screen.height, position.z));
         }
 
         public Ray ScreenPointToRay(Vector3 position)

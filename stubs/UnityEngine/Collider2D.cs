@@ -6,7 +6,7 @@ namespace UnityEngine
         public bool isTrigger;
         public Vector2 offset;
 
-        // The Rigidbody2D on this object or the nearest parent that has one.
+        // On this object or the nearest parent.
         public Rigidbody2D attachedRigidbody
         {
             get

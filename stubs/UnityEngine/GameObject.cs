@@ -74,7 +74,6 @@ namespace UnityEngine
             ChangeRunning(() => activeSelfValue = value);
         }
 
-        // Awake/OnEnable or OnDisable follow when the change starts or stops the object running.
         internal void ChangeRunning(Action change)
         {
             bool wasRunning = runs;
@@ -115,7 +114,7 @@ namespace UnityEngine
             return GetComponentsInChildren<T>().FirstOrDefault();
         }
 
-        // Self first, then children depth-first; objects inactive in the hierarchy are skipped unless includeInactive.
+        // Self first, then children depth-first.
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             if (!includeInactive && !activeInHierarchy)

@@ -66,7 +66,7 @@ namespace UnityEngine
             Physics2D.ResetState();
             Camera.ResetState();
             GUI.ResetState();
-            UnityEngine.Advertisements.Advertisement.ResetState();
+            Advertisements.Advertisement.ResetState();
             frameCount = 0;
         }
     }

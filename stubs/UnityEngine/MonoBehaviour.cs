@@ -86,20 +86,22 @@ namespace UnityEngine
             return FindMethod(GetType(), methodName, 0) != null;
         }
 
-        // Exceptions are logged, as Unity does; an IEnumerator result runs as a coroutine.
+        // An IEnumerator result runs as a coroutine.
         internal void Send(string methodName, params object[] args)
         {
-            MethodInfo method = FindMethod(GetType(), methodName, args.Length);
-            if (method == null)
+            if (Call(this, methodName, args) is IEnumerator routine)
             {
-                return;
+                StartCoroutine(routine);
             }
+        }
+
+        // Exceptions are logged, as Unity does.
+        internal static object Call(object target, string methodName, object[] args)
+        {
+            MethodInfo method = FindMethod(target.GetType(), methodName, args.Length);
             try
             {
-                if (method.Invoke(this, method.GetParameters().Length == 0 ? null : args) is IEnumerator routine)
-                {
-                    StartCoroutine(routine);
-                }
+                return method?.Invoke(target, method.GetParameters().Length == 0 ? null : args);
             }
             catch (TargetInvocationException e)
             {
@@ -109,6 +111,7 @@ namespace UnityEngine
             {
                 Debug.LogException(e);
             }
+            return null;
         }
 
         // Most derived first; a method may take the argument or ignore it.
@@ -117,7 +120,7 @@ namespace UnityEngine
             var key = (type, methodName, argCount);
             if (!methods.TryGetValue(key, out MethodInfo found))
             {
-                for (Type t = type; found == null && t != typeof(MonoBehaviour); t = t.BaseType)
+                for (Type t = type; found == null && t != typeof(MonoBehaviour) && t != typeof(UnityEditor.EditorWindow); t = t.BaseType)
                 {
                     MethodInfo[] candidates = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                         .Where(m => m.Name == methodName && !m.IsGenericMethodDefinition && m.GetParameters().Length <= argCount).ToArray();

@@ -11,7 +11,7 @@ namespace UnityEngine
         static string filePath = Path.Combine(Environment.CurrentDirectory, "PlayerPrefs.json");
         static Saved store;
 
-        // Setting another path forgets the loaded values; the file is read when next needed.
+        // Another path forgets the loaded values.
         public static string FilePath
         {
             get { return filePath; }

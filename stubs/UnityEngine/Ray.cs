@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Ray (plain, not Unity): an origin and a normalized direction.
+// Stand-in for UnityEngine's Ray, RaycastHit and RaycastHit2D (plain, not Unity): a ray with a normalized direction, and what a ray hit (a RaycastHit2D is false when nothing was hit).
 namespace UnityEngine
 {
     public struct Ray
@@ -11,6 +11,23 @@ namespace UnityEngine
             this.origin = origin;
             float length = direction.magnitude;
             this.direction = length > 0f ? direction / length : direction;
+        }
+    }
+
+    public struct RaycastHit
+    {
+        public Collider collider { get; internal set; }
+        public float distance { get; internal set; }
+    }
+
+    public struct RaycastHit2D
+    {
+        public Collider2D collider { get; internal set; }
+        public Vector2 centroid { get; internal set; }
+
+        public static implicit operator bool(RaycastHit2D hit)
+        {
+            return hit.collider != null;
         }
     }
 }

@@ -12,7 +12,7 @@ namespace UnityEngine
         {
         }
 
-        public Vector3 localPosition { get; set; } = Vector3.zero;
+        public Vector3 localPosition { get; set; }
         public Quaternion localRotation { get; set; } = Quaternion.identity;
         public Vector3 localScale { get; set; } = Vector3.one;
 
