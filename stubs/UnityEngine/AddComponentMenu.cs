@@ -1,12 +1,11 @@
 // Stand-in for UnityEngine's AddComponentMenu attribute (plain, not Unity): no effect here.
 using System;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public sealed class AddComponentMenu : Attribute
 {
-    public sealed class AddComponentMenu : Attribute
+    public AddComponentMenu(string menuName)
     {
-        public AddComponentMenu(string menuName)
-        {
-        }
     }
 }

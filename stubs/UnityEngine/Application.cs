@@ -1,39 +1,38 @@
 // Stand-in for UnityEngine.Application (plain, not Unity): a playing player (not the editor) on a settable platform.
-namespace UnityEngine
+namespace UnityEngine;
+
+public enum RuntimePlatform
 {
-    public enum RuntimePlatform
+    WindowsEditor = 7,
+    IPhonePlayer = 8,
+    Android = 11,
+    LinuxPlayer = 13,
+}
+
+public static class Application
+{
+    public static bool isEditor
     {
-        WindowsEditor = 7,
-        IPhonePlayer = 8,
-        Android = 11,
-        LinuxPlayer = 13,
+        get { return false; }
     }
 
-    public static class Application
+    public static bool isPlaying
     {
-        public static bool isEditor
-        {
-            get { return false; }
-        }
+        get { return true; }
+    }
 
-        public static bool isPlaying
-        {
-            get { return true; }
-        }
+    public static RuntimePlatform platform { get; private set; } = RuntimePlatform.LinuxPlayer;
 
-        public static RuntimePlatform platform { get; private set; } = RuntimePlatform.LinuxPlayer;
+    public static string lastOpenedURL;
 
-        public static string lastOpenedURL;
+    public static void SetPlatform(RuntimePlatform value)
+    {
+        platform = value;
+    }
 
-        public static void SetPlatform(RuntimePlatform value)
-        {
-            platform = value;
-        }
-
-        public static void OpenURL(string url)
-        {
-            lastOpenedURL = url;
-            Debug.Log("OpenURL: " + url);
-        }
+    public static void OpenURL(string url)
+    {
+        lastOpenedURL = url;
+        Debug.Log("OpenURL: " + url);
     }
 }

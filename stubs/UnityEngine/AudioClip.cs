@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.AudioClip (plain, not Unity): a named sound asset that plays nothing.
-namespace UnityEngine
+namespace UnityEngine;
+
+public sealed class AudioClip : Object
 {
-    public sealed class AudioClip : Object
-    {
-    }
 }

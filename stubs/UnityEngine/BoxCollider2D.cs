@@ -1,27 +1,26 @@
 // Stand-in for UnityEngine's BoxCollider2D (plain, not Unity): a box of size scaled by lossyScale, turned by the z rotation.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class BoxCollider2D : Collider2D
 {
-    public class BoxCollider2D : Collider2D
+    public Vector2 size { get; set; } = new Vector2(1f, 1f);
+
+    internal Vector2 WorldHalfSize
     {
-        public Vector2 size { get; set; } = new Vector2(1f, 1f);
-
-        internal Vector2 WorldHalfSize
+        get
         {
-            get
-            {
-                Vector3 s = transform.lossyScale;
-                return new Vector2(System.Math.Abs(size.x * s.x) / 2f, System.Math.Abs(size.y * s.y) / 2f);
-            }
+            Vector3 s = transform.lossyScale;
+            return new Vector2(System.Math.Abs(size.x * s.x) / 2f, System.Math.Abs(size.y * s.y) / 2f);
         }
+    }
 
-        // Cosine and sine of the z rotation.
-        internal Vector2 WorldAxis
+    // Cosine and sine of the z rotation.
+    internal Vector2 WorldAxis
+    {
+        get
         {
-            get
-            {
-                float angle = transform.rotation.eulerAngles.z * (float)System.Math.PI / 180f;
-                return new Vector2((float)System.Math.Cos(angle), (float)System.Math.Sin(angle));
-            }
+            float angle = transform.rotation.eulerAngles.z * (float)System.Math.PI / 180f;
+            return new Vector2((float)System.Math.Cos(angle), (float)System.Math.Sin(angle));
         }
     }
 }

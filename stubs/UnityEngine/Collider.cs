@@ -1,8 +1,7 @@
 // Stand-in for UnityEngine's Collider (plain, not Unity): a 3D shape that Physics.Raycast can hit.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class Collider : Component
 {
-    public class Collider : Component
-    {
-        public bool enabled { get; set; } = true;
-    }
+    public bool enabled { get; set; } = true;
 }

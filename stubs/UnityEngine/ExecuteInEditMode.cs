@@ -1,9 +1,8 @@
 // Stand-in for UnityEngine's ExecuteInEditMode attribute (plain, not Unity): a marker with no effect here.
 using System;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public sealed class ExecuteInEditMode : Attribute
 {
-    public sealed class ExecuteInEditMode : Attribute
-    {
-    }
 }

@@ -1,102 +1,101 @@
 // Stand-in for UnityEngine's GUI (plain, not Unity): draws nothing; Button reports a click the host delivered by position or label.
 using System.Collections.Generic;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public static class GUI
 {
-    public static class GUI
+    static Vector2? clickPosition;
+    static string clickLabel;
+    // Open scroll views: content origin and visible rect, on screen.
+    static readonly Stack<(Vector2 origin, Rect clip)> scrolls = new Stack<(Vector2, Rect)>();
+
+    public static Color backgroundColor { get; set; } = Color.white;
+    public static Matrix4x4 matrix { get; set; }
+
+    // Host: the next Button whose rect holds this screen position reports true, once.
+    public static void Click(Vector2 position)
     {
-        static Vector2? clickPosition;
-        static string clickLabel;
-        // Open scroll views: content origin and visible rect, on screen.
-        static readonly Stack<(Vector2 origin, Rect clip)> scrolls = new Stack<(Vector2, Rect)>();
+        clickPosition = position;
+    }
 
-        public static Color backgroundColor { get; set; } = Color.white;
-        public static Matrix4x4 matrix { get; set; }
+    // Host: the next Button whose text equals this label reports true, once.
+    public static void ClickButton(string label)
+    {
+        clickLabel = label;
+    }
 
-        // Host: the next Button whose rect holds this screen position reports true, once.
-        public static void Click(Vector2 position)
+    internal static void ResetState()
+    {
+        EndFrame();
+        backgroundColor = Color.white;
+        matrix = new Matrix4x4();
+        BeginFrame();
+    }
+
+    internal static void BeginFrame()
+    {
+        scrolls.Clear();
+        GUILayout.y = 0f;
+    }
+
+    internal static void EndFrame()
+    {
+        clickPosition = null;
+        clickLabel = null;
+    }
+
+    public static void Label(Rect position, GUIContent content)
+    {
+    }
+
+    public static bool Button(Rect position, string text)
+    {
+        return Clicked(position, text);
+    }
+
+    public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
+    {
+        Vector2 outer = scrolls.Count > 0 ? scrolls.Peek().origin : new Vector2(0f, 0f);
+        Rect clip = new Rect(outer.x + position.x, outer.y + position.y, position.width, position.height);
+        scrolls.Push((new Vector2(clip.x - scrollPosition.x, clip.y - scrollPosition.y), clip));
+        return scrollPosition;
+    }
+
+    public static void EndScrollView()
+    {
+        if (scrolls.Count > 0)
         {
-            clickPosition = position;
+            scrolls.Pop();
         }
+    }
 
-        // Host: the next Button whose text equals this label reports true, once.
-        public static void ClickButton(string label)
+    internal static bool Clicked(Rect position, string text)
+    {
+        if (clickLabel != null && text == clickLabel)
         {
-            clickLabel = label;
-        }
-
-        internal static void ResetState()
-        {
-            EndFrame();
-            backgroundColor = Color.white;
-            matrix = new Matrix4x4();
-            BeginFrame();
-        }
-
-        internal static void BeginFrame()
-        {
-            scrolls.Clear();
-            GUILayout.y = 0f;
-        }
-
-        internal static void EndFrame()
-        {
-            clickPosition = null;
             clickLabel = null;
-        }
-
-        public static void Label(Rect position, GUIContent content)
-        {
-        }
-
-        public static bool Button(Rect position, string text)
-        {
-            return Clicked(position, text);
-        }
-
-        public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
-        {
-            Vector2 outer = scrolls.Count > 0 ? scrolls.Peek().origin : new Vector2(0f, 0f);
-            Rect clip = new Rect(outer.x + position.x, outer.y + position.y, position.width, position.height);
-            scrolls.Push((new Vector2(clip.x - scrollPosition.x, clip.y - scrollPosition.y), clip));
-            return scrollPosition;
-        }
-
-        public static void EndScrollView()
-        {
-            if (scrolls.Count > 0)
-            {
-                scrolls.Pop();
-            }
-        }
-
-        internal static bool Clicked(Rect position, string text)
-        {
-            if (clickLabel != null && text == clickLabel)
-            {
-                clickLabel = null;
-                return true;
-            }
-            if (clickPosition == null)
-            {
-                return false;
-            }
-            Vector2 p = clickPosition.Value;
-            if (scrolls.Count > 0)
-            {
-                var (origin, clip) = scrolls.Peek();
-                if (!clip.Contains(p))
-                {
-                    return false;
-                }
-                p = p - origin;
-            }
-            if (!position.Contains(p))
-            {
-                return false;
-            }
-            clickPosition = null;
             return true;
         }
+        if (clickPosition == null)
+        {
+            return false;
+        }
+        Vector2 p = clickPosition.Value;
+        if (scrolls.Count > 0)
+        {
+            var (origin, clip) = scrolls.Peek();
+            if (!clip.Contains(p))
+            {
+                return false;
+            }
+            p = p - origin;
+        }
+        if (!position.Contains(p))
+        {
+            return false;
+        }
+        clickPosition = null;
+        return true;
     }
 }

@@ -3,263 +3,262 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public sealed class GameObject : Object
 {
-    public sealed class GameObject : Object
+    static readonly List<GameObject> all = new List<GameObject>();
+    internal readonly List<Component> components = new List<Component>();
+    readonly Transform transformComponent;
+    bool prefabRoot;
+    bool activeSelfValue = true;
+
+    public GameObject(string name)
     {
-        static readonly List<GameObject> all = new List<GameObject>();
-        internal readonly List<Component> components = new List<Component>();
-        readonly Transform transformComponent;
-        bool prefabRoot;
-        bool activeSelfValue = true;
+        this.name = name;
+        transformComponent = new Transform();
+        transformComponent.owner = this;
+        components.Add(transformComponent);
+        all.Add(this);
+    }
 
-        public GameObject(string name)
+    // A prefab and everything under it get no messages and no physics until instantiated.
+    public static GameObject CreatePrefab(string name)
+    {
+        return new GameObject(name) { prefabRoot = true };
+    }
+
+    internal static List<GameObject> sceneObjects
+    {
+        get { return all.Where(go => !go.isPrefab).ToList(); }
+    }
+
+    internal bool isPrefab
+    {
+        get { return transformComponent.root.gameObject.prefabRoot; }
+    }
+
+    internal bool runs
+    {
+        get { return !isDestroyed && activeInHierarchy && !isPrefab; }
+    }
+
+    public Transform transform
+    {
+        get { return transformComponent; }
+    }
+
+    public int layer { get; set; }
+
+    public bool activeSelf
+    {
+        get { return activeSelfValue; }
+    }
+
+    public bool activeInHierarchy
+    {
+        get
         {
-            this.name = name;
-            transformComponent = new Transform();
-            transformComponent.owner = this;
-            components.Add(transformComponent);
-            all.Add(this);
+            Transform parent = transformComponent.parent;
+            return activeSelfValue && (parent == null || parent.gameObject.activeInHierarchy);
         }
+    }
 
-        // A prefab and everything under it get no messages and no physics until instantiated.
-        public static GameObject CreatePrefab(string name)
+    public bool active
+    {
+        set { SetActive(value); }
+    }
+
+    public void SetActive(bool value)
+    {
+        ChangeRunning(() => activeSelfValue = value);
+    }
+
+    internal void ChangeRunning(Action change)
+    {
+        bool wasRunning = runs;
+        change();
+        if (runs != wasRunning)
         {
-            return new GameObject(name) { prefabRoot = true };
+            ActivationChanged();
         }
+    }
 
-        internal static List<GameObject> sceneObjects
+    void ActivationChanged()
+    {
+        foreach (Component c in components.ToArray())
         {
-            get { return all.Where(go => !go.isPrefab).ToList(); }
+            (c as MonoBehaviour)?.SyncActivation();
         }
-
-        internal bool isPrefab
+        foreach (Transform child in transformComponent.children.ToArray())
         {
-            get { return transformComponent.root.gameObject.prefabRoot; }
-        }
-
-        internal bool runs
-        {
-            get { return !isDestroyed && activeInHierarchy && !isPrefab; }
-        }
-
-        public Transform transform
-        {
-            get { return transformComponent; }
-        }
-
-        public int layer { get; set; }
-
-        public bool activeSelf
-        {
-            get { return activeSelfValue; }
-        }
-
-        public bool activeInHierarchy
-        {
-            get
+            if (child.gameObject.activeSelfValue)
             {
-                Transform parent = transformComponent.parent;
-                return activeSelfValue && (parent == null || parent.gameObject.activeInHierarchy);
+                child.gameObject.ActivationChanged();
             }
         }
+    }
 
-        public bool active
+    public T GetComponent<T>()
+    {
+        return components.OfType<T>().FirstOrDefault();
+    }
+
+    public T[] GetComponents<T>()
+    {
+        return components.OfType<T>().ToArray();
+    }
+
+    public T GetComponentInChildren<T>()
+    {
+        return GetComponentsInChildren<T>().FirstOrDefault();
+    }
+
+    // Self first, then children depth-first.
+    public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+    {
+        if (!includeInactive && !activeInHierarchy)
         {
-            set { SetActive(value); }
+            return new T[0];
         }
+        return components.OfType<T>()
+            .Concat(transformComponent.children.SelectMany(child => child.gameObject.GetComponentsInChildren<T>(includeInactive))).ToArray();
+    }
 
-        public void SetActive(bool value)
+    public T AddComponent<T>() where T : Component
+    {
+        return (T)AddComponent(typeof(T));
+    }
+
+    // Required components are added first; Awake and OnEnable run at once on an active scene object.
+    public Component AddComponent(Type type)
+    {
+        if (type == typeof(Transform))
         {
-            ChangeRunning(() => activeSelfValue = value);
+            return transformComponent;
         }
-
-        internal void ChangeRunning(Action change)
+        foreach (RequireComponent require in type.GetCustomAttributes(typeof(RequireComponent), true))
         {
-            bool wasRunning = runs;
-            change();
-            if (runs != wasRunning)
+            if (!components.Any(require.requiredComponent.IsInstanceOfType))
             {
-                ActivationChanged();
+                AddComponent(require.requiredComponent);
             }
         }
-
-        void ActivationChanged()
+        Component component = NewComponent(type);
+        if (runs)
         {
-            foreach (Component c in components.ToArray())
+            (component as MonoBehaviour)?.SyncActivation();
+        }
+        return component;
+    }
+
+    Component NewComponent(Type type)
+    {
+        var component = (Component)Activator.CreateInstance(type, true);
+        component.owner = this;
+        components.Add(component);
+        return component;
+    }
+
+    public void SendMessage(string methodName)
+    {
+        SendMessage(methodName, Array.Empty<object>());
+    }
+
+    public void SendMessage(string methodName, object value)
+    {
+        SendMessage(methodName, new[] { value });
+    }
+
+    // As in Unity, inactive objects get no messages.
+    void SendMessage(string methodName, object[] args)
+    {
+        if (!runs)
+        {
+            return;
+        }
+        foreach (Component c in components.ToArray())
+        {
+            if (c is MonoBehaviour behaviour && !behaviour.isDestroyed)
             {
-                (c as MonoBehaviour)?.SyncActivation();
-            }
-            foreach (Transform child in transformComponent.children.ToArray())
-            {
-                if (child.gameObject.activeSelfValue)
-                {
-                    child.gameObject.ActivationChanged();
-                }
-            }
-        }
-
-        public T GetComponent<T>()
-        {
-            return components.OfType<T>().FirstOrDefault();
-        }
-
-        public T[] GetComponents<T>()
-        {
-            return components.OfType<T>().ToArray();
-        }
-
-        public T GetComponentInChildren<T>()
-        {
-            return GetComponentsInChildren<T>().FirstOrDefault();
-        }
-
-        // Self first, then children depth-first.
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            if (!includeInactive && !activeInHierarchy)
-            {
-                return new T[0];
-            }
-            return components.OfType<T>()
-                .Concat(transformComponent.children.SelectMany(child => child.gameObject.GetComponentsInChildren<T>(includeInactive))).ToArray();
-        }
-
-        public T AddComponent<T>() where T : Component
-        {
-            return (T)AddComponent(typeof(T));
-        }
-
-        // Required components are added first; Awake and OnEnable run at once on an active scene object.
-        public Component AddComponent(Type type)
-        {
-            if (type == typeof(Transform))
-            {
-                return transformComponent;
-            }
-            foreach (RequireComponent require in type.GetCustomAttributes(typeof(RequireComponent), true))
-            {
-                if (!components.Any(require.requiredComponent.IsInstanceOfType))
-                {
-                    AddComponent(require.requiredComponent);
-                }
-            }
-            Component component = NewComponent(type);
-            if (runs)
-            {
-                (component as MonoBehaviour)?.SyncActivation();
-            }
-            return component;
-        }
-
-        Component NewComponent(Type type)
-        {
-            var component = (Component)Activator.CreateInstance(type, true);
-            component.owner = this;
-            components.Add(component);
-            return component;
-        }
-
-        public void SendMessage(string methodName)
-        {
-            SendMessage(methodName, Array.Empty<object>());
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            SendMessage(methodName, new[] { value });
-        }
-
-        // As in Unity, inactive objects get no messages.
-        void SendMessage(string methodName, object[] args)
-        {
-            if (!runs)
-            {
-                return;
-            }
-            foreach (Component c in components.ToArray())
-            {
-                if (c is MonoBehaviour behaviour && !behaviour.isDestroyed)
-                {
-                    behaviour.Send(methodName, args);
-                }
+                behaviour.Send(methodName, args);
             }
         }
+    }
 
-        // With its children: OnDisable and OnDestroy first, then they all read as null.
-        internal override void DestroyNow()
+    // With its children: OnDisable and OnDestroy first, then they all read as null.
+    internal override void DestroyNow()
+    {
+        if (isDestroyed)
         {
-            if (isDestroyed)
-            {
-                return;
-            }
-            GameObject[] tree = GetComponentsInChildren<Transform>(true).Select(t => t.gameObject).ToArray();
-            foreach (GameObject go in tree)
-            {
-                foreach (Component c in go.components.ToArray())
-                {
-                    (c as MonoBehaviour)?.SendDestroyMessages();
-                }
-            }
-            transformComponent.DetachFromParent();
-            MarkDestroyed(tree);
+            return;
         }
-
-        static void MarkDestroyed(GameObject[] objects)
+        GameObject[] tree = GetComponentsInChildren<Transform>(true).Select(t => t.gameObject).ToArray();
+        foreach (GameObject go in tree)
         {
-            foreach (GameObject go in objects)
+            foreach (Component c in go.components.ToArray())
             {
-                go.isDestroyed = true;
-                go.components.ForEach(c => c.isDestroyed = true);
-                all.Remove(go);
+                (c as MonoBehaviour)?.SendDestroyMessages();
             }
         }
+        transformComponent.DetachFromParent();
+        MarkDestroyed(tree);
+    }
 
-        // The whole copy is built and its fields set before any Awake/OnEnable.
-        internal static GameObject CloneTree(GameObject source, Action<Transform> place, Dictionary<Object, Object> map)
+    static void MarkDestroyed(GameObject[] objects)
+    {
+        foreach (GameObject go in objects)
         {
-            GameObject root = CopyShell(source, null, map);
-            foreach (KeyValuePair<Object, Object> pair in map.ToArray())
-            {
-                if (pair.Key is Component && !(pair.Key is Transform))
-                {
-                    CopyFields(pair.Key, pair.Value, map);
-                }
-            }
-            root.name = source.name + "(Clone)";
-            place?.Invoke(root.transform);
-            if (root.runs)
-            {
-                root.ActivationChanged();
-            }
-            return root;
+            go.isDestroyed = true;
+            go.components.ForEach(c => c.isDestroyed = true);
+            all.Remove(go);
         }
+    }
 
-        static GameObject CopyShell(GameObject source, Transform parent, Dictionary<Object, Object> map)
+    // The whole copy is built and its fields set before any Awake/OnEnable.
+    internal static GameObject CloneTree(GameObject source, Action<Transform> place, Dictionary<Object, Object> map)
+    {
+        GameObject root = CopyShell(source, null, map);
+        foreach (KeyValuePair<Object, Object> pair in map.ToArray())
         {
-            var go = new GameObject(source.name) { layer = source.layer, activeSelfValue = source.activeSelfValue };
-            map[source] = go;
-            map[source.transformComponent] = go.transformComponent;
-            go.transformComponent.CopyLocal(source.transformComponent, parent);
-            foreach (Component c in source.components.Where(c => !(c is Transform)))
+            if (pair.Key is Component && !(pair.Key is Transform))
             {
-                Component copy = go.NewComponent(c.GetType());
-                if (c is Behaviour behaviour)
-                {
-                    ((Behaviour)copy).enabledValue = behaviour.enabledValue;
-                }
-                map[c] = copy;
+                CopyFields(pair.Key, pair.Value, map);
             }
-            foreach (Transform child in source.transformComponent.children)
-            {
-                CopyShell(child.gameObject, go.transformComponent, map);
-            }
-            return go;
         }
+        root.name = source.name + "(Clone)";
+        place?.Invoke(root.transform);
+        if (root.runs)
+        {
+            root.ActivationChanged();
+        }
+        return root;
+    }
 
-        internal static void ResetAll()
+    static GameObject CopyShell(GameObject source, Transform parent, Dictionary<Object, Object> map)
+    {
+        var go = new GameObject(source.name) { layer = source.layer, activeSelfValue = source.activeSelfValue };
+        map[source] = go;
+        map[source.transformComponent] = go.transformComponent;
+        go.transformComponent.CopyLocal(source.transformComponent, parent);
+        foreach (Component c in source.components.Where(c => !(c is Transform)))
         {
-            MarkDestroyed(all.ToArray());
+            Component copy = go.NewComponent(c.GetType());
+            if (c is Behaviour behaviour)
+            {
+                ((Behaviour)copy).enabledValue = behaviour.enabledValue;
+            }
+            map[c] = copy;
         }
+        foreach (Transform child in source.transformComponent.children)
+        {
+            CopyShell(child.gameObject, go.transformComponent, map);
+        }
+        return go;
+    }
+
+    internal static void ResetAll()
+    {
+        MarkDestroyed(all.ToArray());
     }
 }

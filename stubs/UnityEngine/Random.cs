@@ -1,24 +1,23 @@
 // Stand-in for UnityEngine.Random (plain, not Unity): random numbers from System.Random, seedable by the host.
-namespace UnityEngine
+namespace UnityEngine;
+
+public static class Random
 {
-    public static class Random
+    static System.Random generator = new System.Random();
+
+    public static void InitState(int seed)
     {
-        static System.Random generator = new System.Random();
+        generator = new System.Random(seed);
+    }
 
-        public static void InitState(int seed)
-        {
-            generator = new System.Random(seed);
-        }
+    public static float Range(float min, float max)
+    {
+        return min + (float)generator.NextDouble() * (max - min);
+    }
 
-        public static float Range(float min, float max)
-        {
-            return min + (float)generator.NextDouble() * (max - min);
-        }
-
-        // max excluded; min when max <= min.
-        public static int Range(int min, int max)
-        {
-            return max > min ? generator.Next(min, max) : min;
-        }
+    // max excluded; min when max <= min.
+    public static int Range(int min, int max)
+    {
+        return max > min ? generator.Next(min, max) : min;
     }
 }

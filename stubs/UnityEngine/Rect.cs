@@ -1,24 +1,23 @@
 // Stand-in for UnityEngine.Rect (plain, not Unity): an axis-aligned rectangle (x, y is the top-left corner in GUI space).
-namespace UnityEngine
+namespace UnityEngine;
+
+public struct Rect
 {
-    public struct Rect
+    public float x;
+    public float y;
+    public float width;
+    public float height;
+
+    public Rect(float x, float y, float width, float height)
     {
-        public float x;
-        public float y;
-        public float width;
-        public float height;
+        this.x = x;
+        this.y = y;
+        this.width = width;
+        this.height = height;
+    }
 
-        public Rect(float x, float y, float width, float height)
-        {
-            this.x = x;
-            this.y = y;
-            this.width = width;
-            this.height = height;
-        }
-
-        public bool Contains(Vector2 point)
-        {
-            return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
-        }
+    public bool Contains(Vector2 point)
+    {
+        return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
     }
 }

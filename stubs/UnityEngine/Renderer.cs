@@ -1,8 +1,7 @@
 // Stand-in for UnityEngine's Renderer (plain, not Unity): keeps its sorting order; draws nothing.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class Renderer : Component
 {
-    public class Renderer : Component
-    {
-        public int sortingOrder { get; set; }
-    }
+    public int sortingOrder { get; set; }
 }

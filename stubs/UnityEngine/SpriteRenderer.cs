@@ -1,8 +1,7 @@
 // Stand-in for UnityEngine's SpriteRenderer (plain, not Unity): keeps its colour; draws nothing.
-namespace UnityEngine
+namespace UnityEngine;
+
+public sealed class SpriteRenderer : Renderer
 {
-    public sealed class SpriteRenderer : Renderer
-    {
-        public Color color { get; set; } = Color.white;
-    }
+    public Color color { get; set; } = Color.white;
 }

@@ -1,9 +1,8 @@
 // Stand-in for UnityEngine.Texture (plain, not Unity): an image asset with a size and no pixels.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class Texture : Object
 {
-    public class Texture : Object
-    {
-        public int width { get; protected set; }
-        public int height { get; protected set; }
-    }
+    public int width { get; protected set; }
+    public int height { get; protected set; }
 }

@@ -1,12 +1,11 @@
 // Stand-in for UnityEngine.Texture2D (plain, not Unity): a 2D texture of a given size with no pixels.
-namespace UnityEngine
+namespace UnityEngine;
+
+public sealed class Texture2D : Texture
 {
-    public sealed class Texture2D : Texture
+    public Texture2D(int width, int height)
     {
-        public Texture2D(int width, int height)
-        {
-            this.width = width;
-            this.height = height;
-        }
+        this.width = width;
+        this.height = height;
     }
 }

@@ -1,31 +1,30 @@
 // Stand-in for UnityEngine.Time (plain, not Unity): game time, advanced by Host.Frame.
-namespace UnityEngine
+namespace UnityEngine;
+
+public static class Time
 {
-    public static class Time
+    static float scale = 1f;
+
+    public static float deltaTime { get; private set; }
+    public static float unscaledDeltaTime { get; private set; }
+    public static float time { get; private set; }
+
+    public static float timeScale
     {
-        static float scale = 1f;
+        get { return scale; }
+        set { scale = value < 0f ? 0f : value; }
+    }
 
-        public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
-        public static float time { get; private set; }
+    internal static void Advance(float realDelta)
+    {
+        unscaledDeltaTime = realDelta;
+        deltaTime = realDelta * scale;
+        time += deltaTime;
+    }
 
-        public static float timeScale
-        {
-            get { return scale; }
-            set { scale = value < 0f ? 0f : value; }
-        }
-
-        internal static void Advance(float realDelta)
-        {
-            unscaledDeltaTime = realDelta;
-            deltaTime = realDelta * scale;
-            time += deltaTime;
-        }
-
-        internal static void ResetState()
-        {
-            deltaTime = unscaledDeltaTime = time = 0f;
-            scale = 1f;
-        }
+    internal static void ResetState()
+    {
+        deltaTime = unscaledDeltaTime = time = 0f;
+        scale = 1f;
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.YieldInstruction (plain, not Unity): base of the things a coroutine can yield.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class YieldInstruction
 {
-    public class YieldInstruction
-    {
-    }
 }
