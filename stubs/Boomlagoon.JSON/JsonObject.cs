@@ -15,7 +15,7 @@ public class JsonObject : IEnumerable<KeyValuePair<string, JSONValue>>
         get { return GetValue(key); }
     }
 
-    // Adds the pair, or replaces the value of an existing key in its place.
+    // An existing key keeps its place.
     public void Add(string key, JSONValue value)
     {
         if (!values.ContainsKey(key)) keys.Add(key);

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 public static class Localization
@@ -27,11 +28,10 @@ public static class Localization
         entries = new Dictionary<string, string[]>();
         if (!File.Exists(path)) return;
         List<string[]> rows = ParseCsv(File.ReadAllText(path));
-        for (int i = 0; i < rows.Count; i++)
+        languages = rows[0][1..];
+        foreach (string[] row in rows.Skip(1))
         {
-            string[] row = rows[i];
-            if (i == 0) languages = row[1..];
-            else if (row[0].Length > 0) entries[row[0]] = row;
+            if (row[0].Length > 0) entries[row[0]] = row;
         }
     }
 

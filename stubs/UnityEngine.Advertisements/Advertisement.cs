@@ -4,9 +4,10 @@ namespace UnityEngine.Advertisements;
 public static class Advertisement
 {
     public static bool isInitialized { get; private set; }
-    public static bool isShowing { get; private set; }
+    // Ads show and finish at once.
+    public static bool isShowing { get; }
     public static string lastZoneId { get; private set; }
-    // The result the next shown ad reports; a test may change it.
+    // A test may change it.
     public static ShowResult nextResult { get; set; } = ShowResult.Finished;
 
     public static void Initialize(string gameId, bool testMode)
@@ -17,7 +18,7 @@ public static class Advertisement
 
     public static bool IsReady()
     {
-        return isInitialized && !isShowing;
+        return isInitialized;
     }
 
     // An ad asked for before Initialize fails.
@@ -26,13 +27,12 @@ public static class Advertisement
         lastZoneId = zoneId;
         ShowResult result = isInitialized ? nextResult : ShowResult.Failed;
         Debug.Log("Advertisement: Show " + zoneId + " -> " + result);
-        isShowing = false;
         options?.resultCallback?.Invoke(result);
     }
 
     internal static void ResetState()
     {
-        isInitialized = isShowing = false;
+        isInitialized = false;
         lastZoneId = null;
         nextResult = ShowResult.Finished;
     }

@@ -11,15 +11,8 @@ public enum RuntimePlatform
 
 public static class Application
 {
-    public static bool isEditor
-    {
-        get { return false; }
-    }
-
-    public static bool isPlaying
-    {
-        get { return true; }
-    }
+    public static bool isEditor { get; }
+    public static bool isPlaying { get; } = true;
 
     public static RuntimePlatform platform { get; private set; } = RuntimePlatform.LinuxPlayer;
 

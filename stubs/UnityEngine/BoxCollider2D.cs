@@ -14,7 +14,6 @@ public class BoxCollider2D : Collider2D
         }
     }
 
-    // Cosine and sine of the z rotation.
     internal Vector2 WorldAxis
     {
         get

@@ -37,6 +37,21 @@ public class Component : Object
         return owner.GetComponents<T>();
     }
 
+    public T GetComponentInChildren<T>()
+    {
+        return owner.GetComponentInChildren<T>();
+    }
+
+    public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+    {
+        return owner.GetComponentsInChildren<T>(includeInactive);
+    }
+
+    public void SendMessage(string methodName)
+    {
+        owner.SendMessage(methodName);
+    }
+
     internal override void DestroyNow()
     {
         (this as MonoBehaviour)?.SendDestroyMessages();

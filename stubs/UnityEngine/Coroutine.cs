@@ -8,23 +8,17 @@ namespace UnityEngine;
 public sealed class Coroutine : YieldInstruction
 {
     static readonly List<Coroutine> active = new List<Coroutine>();
-    internal readonly MonoBehaviour owner;
-    readonly IEnumerator routine;
+    internal MonoBehaviour owner;
+    IEnumerator routine;
     internal bool finished;
     float resumeTime;
     Coroutine waitingFor;
-    int lastStepFrame = -1;
-
-    Coroutine(MonoBehaviour owner, IEnumerator routine)
-    {
-        this.owner = owner;
-        this.routine = routine;
-    }
+    int lastStepFrame;
 
     // The first step runs at once, inside StartCoroutine, as in Unity.
     internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
     {
-        var coroutine = new Coroutine(owner, routine);
+        var coroutine = new Coroutine { owner = owner, routine = routine };
         active.Add(coroutine);
         coroutine.Step();
         return coroutine;

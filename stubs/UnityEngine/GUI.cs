@@ -13,13 +13,13 @@ public static class GUI
     public static Color backgroundColor { get; set; } = Color.white;
     public static Matrix4x4 matrix { get; set; }
 
-    // Host: the next Button whose rect holds this screen position reports true, once.
+    // Host: the next Button at this position reports true, once.
     public static void Click(Vector2 position)
     {
         clickPosition = position;
     }
 
-    // Host: the next Button whose text equals this label reports true, once.
+    // Host: the next Button with this text reports true, once.
     public static void ClickButton(string label)
     {
         clickLabel = label;
@@ -29,14 +29,14 @@ public static class GUI
     {
         EndFrame();
         backgroundColor = Color.white;
-        matrix = new Matrix4x4();
+        matrix = default;
         BeginFrame();
     }
 
     internal static void BeginFrame()
     {
         scrolls.Clear();
-        GUILayout.y = 0f;
+        GUILayout.ResetLayout();
     }
 
     internal static void EndFrame()
@@ -54,9 +54,14 @@ public static class GUI
         return Clicked(position, text);
     }
 
+    public static bool Button(Rect position, GUIContent content)
+    {
+        return Clicked(position, content?.text);
+    }
+
     public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
     {
-        Vector2 outer = scrolls.Count > 0 ? scrolls.Peek().origin : new Vector2(0f, 0f);
+        Vector2 outer = scrolls.Count > 0 ? scrolls.Peek().origin : Vector2.zero;
         Rect clip = new Rect(outer.x + position.x, outer.y + position.y, position.width, position.height);
         scrolls.Push((new Vector2(clip.x - scrollPosition.x, clip.y - scrollPosition.y), clip));
         return scrollPosition;

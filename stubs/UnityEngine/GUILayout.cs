@@ -1,9 +1,16 @@
-// Stand-in for UnityEngine's GUILayout (plain, not Unity): lays controls out in a column of 200x20 rows from the top; Button reports clicks like GUI.Button.
+// Stand-in for UnityEngine's GUILayout (plain, not Unity): lays controls out in 200x20 cells from the top; Button reports clicks like GUI.Button.
 namespace UnityEngine;
 
 public static class GUILayout
 {
-    internal static float y;
+    static float x, y;
+    static bool horizontal;
+
+    internal static void ResetLayout()
+    {
+        x = y = 0f;
+        horizontal = false;
+    }
 
     public static bool Button(string text)
     {
@@ -15,10 +22,30 @@ public static class GUILayout
         NextRect();
     }
 
+    public static void BeginHorizontal()
+    {
+        horizontal = true;
+        x = 0f;
+    }
+
+    public static void EndHorizontal()
+    {
+        horizontal = false;
+        x = 0f;
+        y += 20f;
+    }
+
     static Rect NextRect()
     {
-        Rect rect = new Rect(0f, y, 200f, 20f);
-        y += 20f;
+        Rect rect = new Rect(x, y, 200f, 20f);
+        if (horizontal)
+        {
+            x += 200f;
+        }
+        else
+        {
+            y += 20f;
+        }
         return rect;
     }
 }

@@ -22,7 +22,7 @@ public sealed class GameObject : Object
         all.Add(this);
     }
 
-    // A prefab and everything under it get no messages and no physics until instantiated.
+    // A prefab gets no messages and no physics until instantiated.
     public static GameObject CreatePrefab(string name)
     {
         return new GameObject(name) { prefabRoot = true };
@@ -35,7 +35,7 @@ public sealed class GameObject : Object
 
     internal bool isPrefab
     {
-        get { return transformComponent.root.gameObject.prefabRoot; }
+        get { return transformComponent.parent?.gameObject.isPrefab ?? prefabRoot; }
     }
 
     internal bool runs
@@ -130,7 +130,7 @@ public sealed class GameObject : Object
         return (T)AddComponent(typeof(T));
     }
 
-    // Required components are added first; Awake and OnEnable run at once on an active scene object.
+    // Required components first; Awake and OnEnable at once on an active scene object.
     public Component AddComponent(Type type)
     {
         if (type == typeof(Transform))
@@ -170,7 +170,7 @@ public sealed class GameObject : Object
         SendMessage(methodName, new[] { value });
     }
 
-    // As in Unity, inactive objects get no messages.
+    // Not to inactive objects, as in Unity.
     void SendMessage(string methodName, object[] args)
     {
         if (!runs)
@@ -189,10 +189,6 @@ public sealed class GameObject : Object
     // With its children: OnDisable and OnDestroy first, then they all read as null.
     internal override void DestroyNow()
     {
-        if (isDestroyed)
-        {
-            return;
-        }
         GameObject[] tree = GetComponentsInChildren<Transform>(true).Select(t => t.gameObject).ToArray();
         foreach (GameObject go in tree)
         {

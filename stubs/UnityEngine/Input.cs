@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Input and KeyCode (plain, not Unity): keys and mouse as the host sets them, "down"/"up" for one frame; key codes with Unity's numbers.
+// Stand-in for UnityEngine.Input and KeyCode (plain, not Unity): keys and mouse as the host sets them.
 using System;
 using System.Collections.Generic;
 

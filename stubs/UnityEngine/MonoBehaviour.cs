@@ -46,7 +46,7 @@ public class MonoBehaviour : Behaviour
         }
     }
 
-    // Awake on the first activation, then OnEnable/OnDisable as enabled-and-active changes.
+    // Awake on first activation, then OnEnable/OnDisable as needed.
     internal void SyncActivation()
     {
         if (objectRuns && !awoken)

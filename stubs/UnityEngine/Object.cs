@@ -41,7 +41,7 @@ public class Object
         return id;
     }
 
-    // Unity's null rule: a destroyed object compares equal to null and is false as a bool.
+    // Unity's null rule: a destroyed object equals null and is false.
     static bool IsNull(Object o)
     {
         return ReferenceEquals(o, null) || o.isDestroyed;
@@ -66,6 +66,11 @@ public class Object
     public static Object Instantiate(Object original)
     {
         return Clone(original, null);
+    }
+
+    public static T Instantiate<T>(T original) where T : Object
+    {
+        return (T)Clone(original, null);
     }
 
     public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -144,7 +149,7 @@ public class Object
 
     public static void Destroy(Object obj)
     {
-        if (IsNull(obj) || pendingDestroy.Contains(obj))
+        if (IsNull(obj))
         {
             return;
         }
@@ -192,16 +197,8 @@ public class Object
 
     public static Object[] FindObjectsOfType(Type type)
     {
-        var found = new List<Object>();
-        foreach (GameObject go in GameObject.sceneObjects.Where(go => go.activeInHierarchy))
-        {
-            if (type.IsInstanceOfType(go))
-            {
-                found.Add(go);
-            }
-            found.AddRange(go.components.Where(type.IsInstanceOfType));
-        }
-        return found.ToArray();
+        return GameObject.sceneObjects.Where(go => go.activeInHierarchy)
+            .SelectMany(go => go.components.Prepend<Object>(go)).Where(type.IsInstanceOfType).ToArray();
     }
 
     internal static IEnumerable<Component> AllSceneComponents()

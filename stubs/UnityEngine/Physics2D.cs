@@ -69,8 +69,8 @@ public static class Physics2D
     // Colliders that contain the origin are skipped.
     public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
     {
-        RaycastHit2D best = new RaycastHit2D();
-        float length = (float)Math.Sqrt(Vector2.Dot(direction, direction));
+        RaycastHit2D best = default;
+        float length = direction.magnitude;
         if (length == 0f)
         {
             return best;

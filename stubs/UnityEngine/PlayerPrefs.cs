@@ -70,9 +70,9 @@ public static class PlayerPrefs
         values[key] = value;
     }
 
-    public static int GetInt(string key, int defaultValue) { return Get(Values.ints, key, defaultValue); }
-    public static float GetFloat(string key, float defaultValue) { return Get(Values.floats, key, defaultValue); }
-    public static string GetString(string key, string defaultValue) { return Get(Values.strings, key, defaultValue); }
+    public static int GetInt(string key, int defaultValue = 0) { return Get(Values.ints, key, defaultValue); }
+    public static float GetFloat(string key, float defaultValue = 0f) { return Get(Values.floats, key, defaultValue); }
+    public static string GetString(string key, string defaultValue = "") { return Get(Values.strings, key, defaultValue); }
     public static void SetInt(string key, int value) { Set(Values.ints, key, value); }
     public static void SetFloat(string key, float value) { Set(Values.floats, key, value); }
     public static void SetString(string key, string value) { Set(Values.strings, key, value ?? ""); }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Ray, RaycastHit and RaycastHit2D (plain, not Unity): a ray with a normalized direction, and what a ray hit (a RaycastHit2D is false when nothing was hit).
+// Stand-in for UnityEngine's Ray, RaycastHit and RaycastHit2D (plain, not Unity): a ray and what it hit.
 namespace UnityEngine;
 
 public struct Ray

@@ -34,7 +34,7 @@ public class Transform : Component
         set { rotation = Quaternion.Euler(value); }
     }
 
-    // Product of the scales up the hierarchy (rotation skew ignored).
+    // Rotation skew is ignored.
     public Vector3 lossyScale
     {
         get { return parentValue == null ? localScale : Scale(parentValue.lossyScale, localScale, false); }
@@ -44,11 +44,6 @@ public class Transform : Component
     {
         get { return parentValue; }
         set { SetParent(value, true); }
-    }
-
-    internal Transform root
-    {
-        get { return parentValue == null ? this : parentValue.root; }
     }
 
     public int childCount
@@ -64,10 +59,7 @@ public class Transform : Component
     // Unity's parent setter keeps the world position, rotation and scale.
     public void SetParent(Transform newParent, bool worldPositionStays = true)
     {
-        if (newParent == null)
-        {
-            newParent = null; // a destroyed parent counts as none
-        }
+        newParent = newParent ? newParent : null; // a destroyed parent counts as none
         if (ReferenceEquals(newParent, parentValue))
         {
             return;
@@ -96,14 +88,19 @@ public class Transform : Component
         });
     }
 
-    public Transform FindChild(string name)
+    public Transform Find(string path)
     {
         Transform current = this;
-        foreach (string part in name.Split('/'))
+        foreach (string part in path.Split('/'))
         {
             current = current?.children.Find(c => c.name == part);
         }
         return current;
+    }
+
+    public Transform FindChild(string name)
+    {
+        return Find(name);
     }
 
     public Vector3 TransformPoint(Vector3 point)

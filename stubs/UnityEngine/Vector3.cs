@@ -58,7 +58,7 @@ public struct Vector3
 
     public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
     {
-        return a + (b - a) * Mathf.Clamp(t, 0f, 1f);
+        return a + (b - a) * Mathf.Clamp01(t);
     }
 
     public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
