@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 public static class Localization
@@ -11,7 +12,7 @@ public static class Localization
 
     public static string language { get; set; } = "English";
 
-    // The value for the current language; the key itself when the key, the language or the file is missing.
+    // The key itself when the key, the language or the file is missing.
     public static string Get(string key)
     {
         if (entries == null) Load(Path.Combine(AppContext.BaseDirectory, "Localization.csv"));
@@ -21,22 +22,20 @@ public static class Localization
         return column > 0 && column < row.Length && row[column].Length > 0 ? row[column] : key;
     }
 
-    // Reads a CSV whose first line is "KEY,<language>,..." and whose other lines are a key and its texts.
     public static void Load(string path)
     {
         languages = new string[0];
         entries = new Dictionary<string, string[]>();
         if (!File.Exists(path)) return;
         List<string[]> rows = ParseCsv(File.ReadAllText(path));
-        for (int i = 0; i < rows.Count; i++)
+        languages = rows[0][1..];
+        foreach (string[] row in rows.Skip(1))
         {
-            string[] row = rows[i];
-            if (i == 0) languages = row[1..];
-            else if (row[0].Length > 0) entries[row[0]] = row;
+            if (row[0].Length > 0) entries[row[0]] = row;
         }
     }
 
-    // Fields may be quoted ("" is a quote; commas and line breaks inside); \n in a text is a line break.
+    // Quoted fields may hold "", commas and line breaks; \n in a text is a line break.
     private static List<string[]> ParseCsv(string text)
     {
         List<string[]> rows = new List<string[]>();

@@ -1,16 +1,11 @@
-// Stand-in for UnityEngine's AddComponentMenu attribute (plain, not Unity): records the menu name, no effect here.
+// Stand-in for UnityEngine's AddComponentMenu attribute (plain, not Unity): no effect here.
 using System;
 
-namespace UnityEngine
-{
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class AddComponentMenu : Attribute
-    {
-        public AddComponentMenu(string menuName)
-        {
-            componentMenu = menuName;
-        }
+namespace UnityEngine;
 
-        public string componentMenu { get; }
+public sealed class AddComponentMenu : Attribute
+{
+    public AddComponentMenu(string menuName)
+    {
     }
 }

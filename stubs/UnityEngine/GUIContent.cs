@@ -1,23 +1,18 @@
 // Stand-in for UnityEngine's GUIContent (plain, not Unity): a text and an image for IMGUI calls.
-namespace UnityEngine
+namespace UnityEngine;
+
+public class GUIContent
 {
-    public class GUIContent
+    public string text { get; set; }
+    public Texture image { get; set; }
+
+    public GUIContent(string text)
     {
-        public string text { get; set; }
-        public Texture image { get; set; }
+        this.text = text;
+    }
 
-        public GUIContent()
-        {
-        }
-
-        public GUIContent(string text)
-        {
-            this.text = text;
-        }
-
-        public GUIContent(Texture image)
-        {
-            this.image = image;
-        }
+    public GUIContent(Texture image)
+    {
+        this.image = image;
     }
 }

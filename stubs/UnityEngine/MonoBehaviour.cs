@@ -5,146 +5,129 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public class MonoBehaviour : Behaviour
 {
-    public class MonoBehaviour : Behaviour
+    static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
+    bool awoken;
+    bool enableSent;
+    internal bool started;
+
+    internal bool running
     {
-        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
-        bool awoken;
-        bool enableSent;
-        internal bool started;
+        get { return enableSent && !isDestroyed; }
+    }
 
-        // Active and enabled in a running scene object: gets Start, Update, LateUpdate and OnGUI.
-        internal bool running
-        {
-            get { return enableSent && !isDestroyed; }
-        }
+    bool objectRuns
+    {
+        get { return !isDestroyed && owner != null && owner.runs; }
+    }
 
-        public Coroutine StartCoroutine(IEnumerator routine)
+    public Coroutine StartCoroutine(IEnumerator routine)
+    {
+        if (routine == null)
         {
-            if (routine == null)
-            {
-                return null;
-            }
-            if (isDestroyed || owner == null || !owner.runs)
-            {
-                Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
-                return null;
-            }
-            return Coroutine.Start(this, routine);
+            return null;
         }
+        if (!objectRuns)
+        {
+            Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+            return null;
+        }
+        return Coroutine.Start(this, routine);
+    }
 
-        public void StopCoroutine(Coroutine routine)
+    public void StopCoroutine(Coroutine routine)
+    {
+        if (routine != null && ReferenceEquals(routine.owner, this))
         {
-            if (routine != null && ReferenceEquals(routine.owner, this))
-            {
-                routine.Stop();
-            }
+            routine.finished = true;
         }
+    }
 
-        public void StopCoroutine(IEnumerator routine)
+    // Awake on first activation, then OnEnable/OnDisable as needed.
+    internal void SyncActivation()
+    {
+        if (objectRuns && !awoken)
         {
-            Coroutine.StopAll(this, routine);
+            awoken = true;
+            Send("Awake");
         }
+        bool wanted = objectRuns && enabledValue;
+        if (wanted != enableSent)
+        {
+            enableSent = wanted;
+            Send(wanted ? "OnEnable" : "OnDisable");
+        }
+        if (!objectRuns)
+        {
+            Coroutine.StopAll(this);
+        }
+    }
 
-        public void StopAllCoroutines()
+    internal void SendDestroyMessages()
+    {
+        if (enableSent)
         {
-            Coroutine.StopAll(this, null);
+            enableSent = false;
+            Send("OnDisable");
         }
+        if (awoken)
+        {
+            awoken = false;
+            Send("OnDestroy");
+        }
+        Coroutine.StopAll(this);
+    }
 
-        // Awake on the first activation, then OnEnable/OnDisable to match "enabled on a running object".
-        internal void SyncActivation()
-        {
-            bool objectRuns = !isDestroyed && owner != null && owner.runs;
-            if (objectRuns && !awoken)
-            {
-                awoken = true;
-                Send("Awake");
-                objectRuns = !isDestroyed && owner.runs;
-            }
-            bool wanted = objectRuns && enabledValue;
-            if (wanted && !enableSent)
-            {
-                enableSent = true;
-                Send("OnEnable");
-            }
-            else if (!wanted && enableSent)
-            {
-                enableSent = false;
-                Send("OnDisable");
-            }
-            if (!objectRuns)
-            {
-                Coroutine.StopAll(this, null);
-            }
-        }
+    internal bool HasMessage(string methodName)
+    {
+        return FindMethod(GetType(), methodName, 0) != null;
+    }
 
-        internal void SendDestroyMessages()
+    // An IEnumerator result runs as a coroutine.
+    internal void Send(string methodName, params object[] args)
+    {
+        if (Call(this, methodName, args) is IEnumerator routine)
         {
-            if (enableSent)
-            {
-                enableSent = false;
-                Send("OnDisable");
-            }
-            if (awoken)
-            {
-                awoken = false;
-                Send("OnDestroy");
-            }
-            Coroutine.StopAll(this, null);
+            StartCoroutine(routine);
         }
+    }
 
-        internal bool HasMessage(string methodName)
+    // Exceptions are logged, as Unity does.
+    internal static object Call(object target, string methodName, object[] args)
+    {
+        MethodInfo method = FindMethod(target.GetType(), methodName, args.Length);
+        try
         {
-            return FindMethod(GetType(), methodName, 0) != null;
+            return method?.Invoke(target, method.GetParameters().Length == 0 ? null : args);
         }
+        catch (TargetInvocationException e)
+        {
+            Debug.LogException(e.InnerException ?? e);
+        }
+        catch (ArgumentException e)
+        {
+            Debug.LogException(e);
+        }
+        return null;
+    }
 
-        internal void Send(string methodName)
+    // Most derived first; a method may take the argument or ignore it.
+    static MethodInfo FindMethod(Type type, string methodName, int argCount)
+    {
+        var key = (type, methodName, argCount);
+        if (!methods.TryGetValue(key, out MethodInfo found))
         {
-            Send(methodName, Array.Empty<object>());
+            for (Type t = type; found == null && t != typeof(MonoBehaviour) && t != typeof(UnityEditor.EditorWindow); t = t.BaseType)
+            {
+                MethodInfo[] candidates = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .Where(m => m.Name == methodName && !m.IsGenericMethodDefinition && m.GetParameters().Length <= argCount).ToArray();
+                found = candidates.FirstOrDefault(m => m.GetParameters().Length == argCount) ?? candidates.FirstOrDefault();
+            }
+            methods[key] = found;
         }
-
-        // Invokes the message if this class chain has it; exceptions are logged, as Unity does. An IEnumerator result runs as a coroutine.
-        internal void Send(string methodName, object[] args)
-        {
-            MethodInfo method = FindMethod(GetType(), methodName, args.Length);
-            if (method == null)
-            {
-                return;
-            }
-            try
-            {
-                object result = method.Invoke(this, method.GetParameters().Length == 0 ? null : args);
-                if (result is IEnumerator routine)
-                {
-                    StartCoroutine(routine);
-                }
-            }
-            catch (TargetInvocationException e)
-            {
-                Debug.LogException(e.InnerException ?? e);
-            }
-            catch (ArgumentException e)
-            {
-                Debug.LogException(e);
-            }
-        }
-
-        // Most derived declaration first; with one argument a one-parameter method is preferred, else a parameterless one.
-        static MethodInfo FindMethod(Type type, string methodName, int argCount)
-        {
-            var key = (type, methodName, argCount);
-            if (!methods.TryGetValue(key, out MethodInfo found))
-            {
-                for (Type t = type; found == null && t != typeof(MonoBehaviour); t = t.BaseType)
-                {
-                    MethodInfo[] candidates = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                        .Where(m => m.Name == methodName && !m.IsGenericMethodDefinition && m.GetParameters().Length <= argCount).ToArray();
-                    found = candidates.FirstOrDefault(m => m.GetParameters().Length == argCount) ?? candidates.FirstOrDefault();
-                }
-                methods[key] = found;
-            }
-            return found;
-        }
+        return found;
     }
 }

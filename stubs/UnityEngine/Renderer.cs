@@ -1,9 +1,7 @@
-// Stand-in for UnityEngine's Renderer (plain, not Unity): keeps its sorting order and enabled flag; draws nothing.
-namespace UnityEngine
+// Stand-in for UnityEngine's Renderer (plain, not Unity): keeps its sorting order; draws nothing.
+namespace UnityEngine;
+
+public class Renderer : Component
 {
-    public class Renderer : Component
-    {
-        public int sortingOrder { get; set; }
-        public bool enabled { get; set; } = true;
-    }
+    public int sortingOrder { get; set; }
 }

@@ -1,9 +1,7 @@
-// Stand-in for UnityEngine's SpriteRenderer (plain, not Unity): keeps its colour and sprite; draws nothing.
-namespace UnityEngine
+// Stand-in for UnityEngine's SpriteRenderer (plain, not Unity): keeps its colour; draws nothing.
+namespace UnityEngine;
+
+public sealed class SpriteRenderer : Renderer
 {
-    public sealed class SpriteRenderer : Renderer
-    {
-        public Color color { get; set; } = Color.white;
-        public Object sprite { get; set; }
-    }
+    public Color color { get; set; } = Color.white;
 }
