@@ -48,7 +48,9 @@ public class AccountTests
         if (flag) The.config.flags.Add(Flag.HasUserAgreementPopup);
         var go = p.gameObject;
         p.doneButton = Child<UIButton>(go, "Done");
-        p.readMore1Button = p.readMore2Button = Child<UIButton>(go, "More");
+        p.readMore1Button = Child<UIButton>(go, "More1");
+        p.readMore2Button = Child<UIButton>(go, "More2");
+        ShopTests.Make<SmallItemPopup>();
         p.toggle1 = Child<UIToggle>(go, "T1");
         p.toggle2 = Child<UIToggle>(go, "T2");
         int runs = 0;
@@ -59,7 +61,13 @@ public class AccountTests
             popup.toggle1.value = tick1;
             popup.toggle2.value = tick2;
             Assert.Equal(tick1 == tick2, popup.doneButton.isEnabled); // untouched: Done on
+            popup.readMore1Button.SendMessage("OnClick");
+            Assert.EndsWith("/terms.php", Application.lastOpenedURL);
+            popup.readMore2Button.SendMessage("OnClick");
+            Assert.EndsWith("/privacy-policy/", Application.lastOpenedURL);
             popup.doneButton.SendMessage("OnClick");
+            Assert.Equal(agreed == 1, popup.doneButton.isEnabled);
+            if (agreed == 0 && tick1 == tick2) Assert.Equal("You have to accept rules first!", Find<SmallItemPopup>().text.text);
         }
         UserAgreementPopup.ShowPopup(() => runs++); // once accepted: no popup
         Assert.Equal((agreed * 2, agreed == 0), (runs, IngamePopup.PopupsShown()));

@@ -37,8 +37,14 @@ public class AdsTests : IDisposable
     [InlineData(RuntimePlatform.Android, "game", ShowResult.Failed, true, false)]
     [InlineData(RuntimePlatform.Android, null, ShowResult.Finished, false, false)]
     [InlineData(RuntimePlatform.LinuxPlayer, "game", ShowResult.Finished, false, false)]
-    public void UnityAdsAnswerTheManager(RuntimePlatform platform, string gameId, ShowResult result, bool shown, bool success)
+    [InlineData(RuntimePlatform.Android, "game", ShowResult.Finished, false, false, true)]
+    public void UnityAdsAnswerTheManager(RuntimePlatform platform, string gameId, ShowResult result, bool shown, bool success, bool premium = false)
     {
+        if (premium)
+        {
+            Billing.Store.SucceedNextPurchase();
+            Payments.Purchase(PurchaseKind.premium_account);
+        }
         Application.SetPlatform(platform);
         The.config.unityVideoAdsGameId = gameId;
         Advertisement.nextResult = result;

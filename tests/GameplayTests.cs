@@ -147,4 +147,61 @@ public class GameplayTests : PlayedLevel
 
         Assert.NotEqual(before, state());
     }
+
+    [Fact]
+    public void ChangeColorSwapsTheBallsAndSpellsWaitWhileTheirEffectHolds()
+    {
+        GameLogic logic = Start(GameKind.Dev, false, null, 5, 100000, "RG");
+        TestScene.Frames(5);
+        foreach (SpellKind kind in Enum.GetValues<SpellKind>()) GlobalLogic.AddBoosters(kind, 2);
+        Func<string> state = () => string.Concat(Enum.GetValues<SpellKind>().Select(k => logic.IsSpellAvailable(k) ? 1 : 0)) + " " + string.Join(" ",
+            Object.FindObjectsOfType(typeof(Bullet)).Cast<Bullet>().OrderBy(b => b.transform.position.x).Select(b => b.IsSpecial() ? "X" : b.Color.ToString()));
+        string spare = state().Split(' ')[2];
+
+        logic.CastBooster(SpellKind.ExplosiveBall);
+        TestScene.Frames(1);
+        Assert.Equal("1101 X " + spare, state());
+        Input.SetMousePosition(Camera.main.WorldToScreenPoint(logic.SpareBullet.position));
+        Input.SetMouseButton(0, true);
+        TestScene.Frames(1);
+        Assert.Equal("1111 " + spare + " X", state());
+        logic.CastBooster(SpellKind.SuperAim);
+        logic.CastBooster(SpellKind.AdditionalBall);
+        Assert.StartsWith("0111", state());
+        logic.CastBooster(SpellKind.AdditionalBall);
+        Assert.StartsWith("0011", state());
+    }
+
+    [Theory]
+    [InlineData(true, false, false, "Starting pinball")]
+    [InlineData(true, true, true, "Warning: Lose: ManualLost")]
+    [InlineData(true, false, true, "Popup PreLoseSpellPopup shown")]
+    [InlineData(false, false, false, "Score 0, stars 0, moves left 3, Clear the board")] // cheats off: the game goes on
+    public void CheatKeysF11WinCtrlShiftF11LoseShiftF11SpendTheMoves(bool cheats, bool ctrl, bool shift, string result)
+    {
+        Start(GameKind.Dev, true, null, 5, 100000, "RGYV", "VYGR");
+        GlobalSetup.cheats = cheats;
+        KeyCode[] keys = new[] { KeyCode.F11, ctrl ? KeyCode.LeftControl : 0, shift ? KeyCode.LeftShift : 0 };
+        Array.ForEach(keys, Input.PressKey);
+        TestScene.Frames(1);
+        Array.ForEach(keys, Input.ReleaseKey);
+
+        RunUntil(result);
+
+        Assert.Contains(result, log);
+        Assert.Equal(cheats ? 1 : 2, log.Count(l => l.StartsWith("Shot")));
+    }
+
+    [Theory]
+    [InlineData(GameKind.Dev, "NON Fixed random", 0)]
+    [InlineData(GameKind.Campaign, "Loaded level", 100)]
+    public void DevPlaysItsDevLevelOnADefaultSaveThatIsNotKept(GameKind kind, string line, int kept)
+    {
+        Start(kind, false, null, 5, 100000, "RG");
+        The.progress.AddGold(100);
+
+        Assert.Contains(log, l => l.StartsWith(line));
+        Assert.Equal(ColorKind.Green0, Candy(0, 1).GetColor());
+        Assert.Equal(kept, Progress.Load().GetCurrentGold());
+    }
 }

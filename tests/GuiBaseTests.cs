@@ -131,12 +131,13 @@ public class GuiBaseTests : IDisposable
     [InlineData(1, 1, 0, typeof(DifficultySelectorPopup))]
     [InlineData(1, 2, 0, typeof(ConfirmPopup))]
     [InlineData(1, 2, 1, typeof(LevelUnlockPopup))]
-    [InlineData(2, 1, 1, null)]
+    [InlineData(2, 1, 1, typeof(SmallItemPopup))]
     [InlineData(2, 1, 2, typeof(CampaignUnlockPopup))]
     [InlineData(1, 3, 2, typeof(CampaignUnlockPopup))]
     [InlineData(1, 5, 0, typeof(CampaignSelectionScreen))]
     public void DifficultySelectorOrWhatBarsIt(int campaign, int index, int completed, Type popup)
     {
+        ShopTests.Make<SmallItemPopup>();
         Complete(completed);
         TryShow(campaign, index);
         Assert.Equal(popup, Open()?.GetType());
@@ -147,6 +148,7 @@ public class GuiBaseTests : IDisposable
     [InlineData(2, 1, 2)]
     public void UnlockRetriesOnlyWhenOpen(int campaign, int index, int completed)
     {
+        ShopTests.Make<SmallItemPopup>();
         Complete(completed);
         TryShow(campaign, index);
         ((ConfirmPopup)Open()).Confirm();

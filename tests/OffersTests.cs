@@ -109,14 +109,15 @@ public class OffersTests : IDisposable
         LifePopup lives = Popup<LifePopup>();
         lives.livesLabel = C<UILabel>(lives, "Lives");
         Popup<PaymentErrorPopup>();
+        ShopTests.Make<SmallItemPopup>();
     }
 
     [Theory]
     [InlineData(false, false, true, "VipPopup", "VIP: unlimited lives and no ads.")]
     [InlineData(true, true, true, "VipPopup", "VIP: unlimited lives.")]
     [InlineData(true, false, true, "PremiumPopup", null)]
-    [InlineData(false, false, false, "", null)]
-    [InlineData(true, false, false, "", null)]
+    [InlineData(false, false, false, "SmallItemPopup", "You have all the lives you can hold.")]
+    [InlineData(true, false, false, "SmallItemPopup", "You have all the lives you can hold.")]
     public void VipPopupTextsAndFallbacks(bool ads, bool noAds, bool vip, string shown, string text)
     {
         Setup(vip, ads, noAds);
@@ -124,7 +125,8 @@ public class OffersTests : IDisposable
         VipPrefabs();
         VipPopup.ShowPopup(true);
         Assert.Equal(shown, Shown());
-        if (text == null) return;
+        if (shown == "SmallItemPopup") Assert.Equal(text, Live<SmallItemPopup>().text.text);
+        if (shown != "VipPopup") return;
         VipPopup p = Live<VipPopup>();
         Assert.Equal("Buy VIP for $4.99 " + text, p.vipButtonLabel.text + " " + p.vipTextLabel.text);
         Click<VipPopup>("Vip");
@@ -132,7 +134,7 @@ public class OffersTests : IDisposable
     }
 
     [Theory]
-    [InlineData(true, 2, true, "")]
+    [InlineData(true, 2, true, "SmallItemPopup")]
     [InlineData(false, 2, true, "LifeAndPremiumPopup")]
     [InlineData(false, 2, false, "LifePopup")]
     [InlineData(false, 0, true, "VipPopup")]
@@ -145,15 +147,18 @@ public class OffersTests : IDisposable
         GuiBase.ShowLifeAndVipPopup();
         Assert.Equal(shown, Shown());
         if (shown.StartsWith("Life")) Assert.Equal("Lives: 3 of 5", Live<LifePopup>().livesLabel.text);
+        if (premium) Assert.Equal("You are already VIP: unlimited lives!", Live<SmallItemPopup>().text.text);
     }
 
     [Theory]
     [InlineData(PopupKind.RateGamePopup)]
     [InlineData(PopupKind.PaymentErrorPopup)]
     [InlineData(PopupKind.NoAdsPopup)]
+    [InlineData(PopupKind.BuyScreenNew)]
     public void ShowPopupByKind(PopupKind kind)
     {
         Setup(false, true);
+        ShopTests.Make<BuyScreenNew>();
         Popup<RateGamePopup>();
         Popup<PaymentErrorPopup>();
         Offer<NoAdsPopup>();

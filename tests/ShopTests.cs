@@ -23,7 +23,7 @@ public class ShopTests : System.IDisposable
     }
 
     // A registered popup prefab, a child for each GameObject or component field.
-    static T Make<T>() where T : IngamePopup { T popup = Popup<T>(); Fill(popup); return popup; }
+    internal static T Make<T>() where T : IngamePopup { T popup = Popup<T>(); Fill(popup); return popup; }
 
     static void Fill(Component owner)
     {
