@@ -81,7 +81,7 @@ public class LevelConfig : LevelConfigAbstract
     }
 
     /// <summary>
-    /// A prefab level from its JSON; a missing number is 0 and an unknown enum name keeps its default.
+    /// A prefab level from its JSON; a missing number is 0 (the colours keep their default) and an unknown enum name keeps its default.
     /// </summary>
     public static LevelConfig DeserializeJson(JsonObject source)
     {
@@ -95,7 +95,7 @@ public class LevelConfig : LevelConfigAbstract
         result.TimeLimit = (int)source.GetLong("timeLimit");
         result.TargetScore = (int)source.GetLong("targetScore");
         result.TargetEmptyCells = (int)source.GetLong("targetEmptyCells");
-        result.numberOfColours = (int)source.GetLong("numberOfColours");
+        if (source.ContainsKey("numberOfColours")) result.numberOfColours = (int)source.GetLong("numberOfColours");
         result.offsetX = (int)source.GetLong("offsetX");
         result.offsetY = (int)source.GetLong("offsetY");
         JSONArray array = source.GetArray("rows");

@@ -3,7 +3,8 @@ using Billing;
 
 /// <summary>
 /// In-app purchases through the app store: prices as the store lists them, and a purchase that grants
-/// only when the store answers paid. A failure shows the payment error popup.
+/// (rubies with their bonus, or the premium and no-ads flags) only when the store answers paid. A failure
+/// shows the payment error popup.
 /// </summary>
 public static class Payments
 {
@@ -17,7 +18,15 @@ public static class Payments
         string productId = kind.ToString();
         if (Store.Purchase(productId))
         {
-            Wealth.SetBought(kind);
+            if (kind == PurchaseKind.purchase_rubies)
+            {
+                ItemPrice price = The.partnerSetup.currentPartnerConfig.prices[kind];
+                Wealth.Add(WealthType.RUBIES, price.baseRubies + price.bonusRubies, TransactionType.Purchase);
+            }
+            else
+            {
+                Wealth.SetBought(kind);
+            }
             GameUpdate.Send(new PurchaseEventStat(productId, "USD", double.Parse(Store.GetPrice(productId).Substring(1), System.Globalization.CultureInfo.InvariantCulture)));
             return;
         }

@@ -5,5 +5,6 @@ public enum TransactionType
     Gift,
     Exchange,
     BuyBooster,
-    LevelWon
+    LevelWon,
+    Purchase
 }

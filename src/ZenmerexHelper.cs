@@ -1,3 +1,4 @@
+// Plain stand-in for the publisher's full-screen ad service (not the real service): preloading and showing only log; it stays in src/ since ShowAdsNow reads the game's Wealth.
 using System;
 using UnityEngine;
 

@@ -176,7 +176,7 @@ public class GameplayTests : PlayedLevel
     [InlineData(true, false, false, "Starting pinball")]
     [InlineData(true, true, true, "Warning: Lose: ManualLost")]
     [InlineData(true, false, true, "Popup PreLoseSpellPopup shown")]
-    [InlineData(false, false, false, "Score 0, stars 0, moves left 3, Clear the board")] // cheats off: the game goes on
+    [InlineData(false, false, false, "Score 0, stars 0, moves left 3, Clear 4 more top cells")] // cheats off: the game goes on
     public void CheatKeysF11WinCtrlShiftF11LoseShiftF11SpendTheMoves(bool cheats, bool ctrl, bool shift, string result)
     {
         Start(GameKind.Dev, true, null, 5, 100000, "RGYV", "VYGR");

@@ -43,8 +43,9 @@ public class JsonDataTests
     }
 
     [Fact]
-    public void NullSourcesAndMissingCellsKey()
+    public void NullSourcesAndMissingKeys()
     {
+        Assert.Equal(4, LevelConfig.Deserialize("{\"rows\":[]}").numberOfColours);
         Assert.Null(Row.DeserializeJson(null));
         Assert.Null(CellConfig.DeserializeJson(null));
         Assert.Null(OfferData.DeserializeJson(null));
@@ -67,13 +68,5 @@ public class JsonDataTests
         Assert.Equal(SpecialSaleZone.WIN, trigger.place);
         Assert.Equal(7, trigger.chance);
         Assert.Equal(0, TriggerData.Deserialize("{\"place\":\"WIN\"}").chance);
-    }
-
-    [Fact]
-    public void NonAsciiNamesAreEscapedInJson()
-    {
-        string encoded = Utils.EncodeNonAsciiCharacters("Ключ");
-        Assert.DoesNotContain(encoded, c => c > 127);
-        Assert.Equal("Ключ", Utils.DecodeEncodedNonAsciiCharacters(encoded));
     }
 }

@@ -154,10 +154,9 @@ public class ShopTests : System.IDisposable
     }
 
     [Theory]
-    [InlineData(5)]
-    [InlineData(0)]
-    [InlineData(-2)]
-    public void RubyShopWaitsUntilRubiesRise(int change)
+    [InlineData(true)]
+    [InlineData(false)]
+    public void RubyShopWaitsUntilRubiesRise(bool paid)
     {
         Make<WaitingRubyPopup>();
         GiveRubies(3);
@@ -165,11 +164,15 @@ public class ShopTests : System.IDisposable
         Click(Shown<BuyScreenNew>().buyButton);
         Assert.Equal(3, Rubies);
 
-        GiveRubies(change);
-        if (change > 0)
+        // While it waits: a paid ruby purchase (100 plus 20 bonus), or rubies spent.
+        if (!paid) GiveRubies(-2);
+        else
         {
+            Billing.Store.SucceedNextPurchase();
+            Payments.Purchase(PurchaseKind.purchase_rubies);
+            Assert.Equal(123, Rubies);
             Assert.Null(Shown<WaitingRubyPopup>());
-            Assert.Equal("You got 5 rubies!", Shown<SmallItemPopup>().text.text);
+            Assert.Equal("You got 120 rubies!", Shown<SmallItemPopup>().text.text);
             return;
         }
         Click(Shown<WaitingRubyPopup>().BackToShop.gameObject);
