@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -24,6 +25,7 @@ public static class GameScene
         prefabs.uiRoot2D = Child<UIRoot>(holder, "UIRoot");
         prefabs.floatingTextPrefab = GameObject.CreatePrefab("FloatingText").AddComponent<TextAnimation>();
         prefabs.floatingTextRedPrefab = GameObject.CreatePrefab("FloatingTextRed").AddComponent<TextAnimation>();
+        prefabs.screenShotPopupPrefab = GameObject.CreatePrefab("Screenshot").AddComponent<Screenshot>();
         GuiBase.GuiPrefabs = null;
         holder.SetActive(true);
         return prefabs;
@@ -73,10 +75,20 @@ public static class GameScene
             Trigger(pot, 5.67f);
         }
         Gui(Table(logic));
-        logic.prefabConfig = new[] { typeof(MissionPopup), typeof(PreLoseSpellPopup), typeof(LiveLostPopup), typeof(WinLevelPopup) }
-            .Select(type => new PrefabConfig { popup = (IngamePopup)Parts(GameObject.CreatePrefab(type.Name).AddComponent(type)) }).ToList();
+        logic.prefabConfig = Popups();
+        The.campaigns.levels = Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "levels"), "*.json")
+            .Select(file => LevelConfig.Deserialize(File.ReadAllText(file))).ToList();
         go.SetActive(true);
         return logic;
+    }
+
+    /// <summary>
+    /// A blank placeholder of each of the game's popups.
+    /// </summary>
+    public static List<PrefabConfig> Popups()
+    {
+        return typeof(IngamePopup).Assembly.GetTypes().Where(typeof(IngamePopup).IsAssignableFrom)
+            .Select(type => new PrefabConfig { popup = (IngamePopup)Parts(GameObject.CreatePrefab(type.Name).AddComponent(type)) }).ToList();
     }
 
     /// <summary>
@@ -166,13 +178,17 @@ public static class GameScene
     }
 
     /// <summary>
-    /// Gives each component field of the object (labels, buttons) a child of the field's name holding one.
+    /// Gives each component or GameObject field of the object (labels, buttons, panels) a child of the
+    /// field's name, whose own such fields get children in turn.
     /// </summary>
-    private static Component Parts(Component owner)
+    public static Component Parts(Component owner)
     {
-        foreach (FieldInfo f in owner.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => typeof(Component).IsAssignableFrom(f.FieldType)))
+        foreach (FieldInfo f in owner.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
         {
-            f.SetValue(owner, Child(owner.gameObject, f.Name, f.FieldType));
+            Type type = f.FieldType == typeof(GameObject) ? typeof(Transform) : f.FieldType;
+            if (!typeof(Component).IsAssignableFrom(type)) continue;
+            Component part = Parts(Child(owner.gameObject, f.Name, type));
+            f.SetValue(owner, type == f.FieldType ? part : part.gameObject);
         }
         return owner;
     }

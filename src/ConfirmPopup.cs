@@ -9,6 +9,8 @@ using UnityEngine;
 public class ConfirmPopup : IngamePopup
 {
     public UILabel text;
+    public UIButton confirmButton;
+    public UIButton closeButton;
     protected Action onConfirm;
 
     public static void ShowPopup(string text, Action onConfirm)
@@ -28,6 +30,8 @@ public class ConfirmPopup : IngamePopup
             return null;
         }
         popup.text.text = text;
+        EventDelegate.Set(popup.confirmButton.onClick, popup.Confirm);
+        EventDelegate.Set(popup.closeButton.onClick, popup.Close);
         popup.onConfirm = onConfirm;
         popup.onClose = onCancel;
         popup.StartAnimation();

@@ -53,6 +53,14 @@ public abstract class PlayedLevel : IDisposable
         return Object.FindObjectsOfType(typeof(CandyObject)).Cast<CandyObject>().First(c => c.Cell != null && c.Cell.row == row && c.Cell.column == column);
     }
 
+    /// <summary>
+    /// A click on the button of the one open popup of type T.
+    /// </summary>
+    internal static void Tap<T>(string button) where T : IngamePopup
+    {
+        Object.FindObjectsOfType(typeof(T)).Cast<Component>().Single().transform.Find(button).SendMessage("OnClick");
+    }
+
     internal void RunUntil(string line)
     {
         for (int i = 0; i < 900 && !log.Any(l => l.StartsWith(line)); i++) TestScene.Frames(1);
@@ -77,6 +85,19 @@ public class GameplayTests : PlayedLevel
         Assert.True(log.IndexOf("Popup PreLoseSpellPopup closed") < log.IndexOf("Warning: Lose: MovesOut"));
         Assert.Contains("Popup LiveLostPopup closed", log);
         Assert.Equal(The.rubySetup.MaxLives - 1, Wealth.Get(WealthType.LIVES));
+    }
+
+    [Fact]
+    public void PreLoseCastWithoutBoosterOpensTheBoosterShop()
+    {
+        Start(GameKind.Campaign, true, "lose.json");
+        RunUntil("Popup MissionPopup shown");
+        Tap<MissionPopup>("closeButton");
+        RunUntil("Popup PreLoseSpellPopup shown");
+
+        Tap<PreLoseSpellPopup>("castButton");
+
+        Assert.Contains("Popup BuySpellPopup shown", log);
     }
 
     [Fact]

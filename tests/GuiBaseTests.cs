@@ -23,12 +23,7 @@ public class GuiBaseTests : IDisposable
             The.campaigns.levels.Add(level);
         }
         The.campaigns.levels[1].requirements.stars = 2;
-        foreach (Type type in typeof(ConfirmPopup).Assembly.GetTypes().Where(typeof(ConfirmPopup).IsAssignableFrom))
-        {
-            ConfirmPopup popup = (ConfirmPopup)GameObject.CreatePrefab(type.Name).AddComponent(type);
-            popup.text = TestScene.Child<UILabel>(popup.gameObject, "Text");
-            PrefabLibrary.Add(new List<PrefabConfig> { new PrefabConfig { popup = popup } });
-        }
+        PrefabLibrary.Add(GameScene.Popups());
     }
 
     public void Dispose()
@@ -178,6 +173,16 @@ public class GuiBaseTests : IDisposable
     }
 
     [Fact]
+    public void ScreenshotKeyShowsTheScreenshotPopup()
+    {
+        Input.PressKey(KeyCode.ScrollLock);
+        TestScene.Frames(1);
+        Input.ReleaseKey(KeyCode.ScrollLock);
+
+        Assert.True(gui.uiRoot2D.GetComponentInChildren<Screenshot>().gameObject.activeSelf);
+    }
+
+    [Fact]
     public void FollowWorldTargetHidesAndShows()
     {
         GameObject target = new GameObject("Target");
@@ -212,5 +217,40 @@ public class GuiBaseTests : IDisposable
         switcher.TallUI.SetActive(wide);
         go.SetActive(true);
         Assert.Equal(new[] { wide, !wide }, new[] { switcher.WideUI.activeSelf, switcher.TallUI.activeSelf });
+    }
+}
+
+/// <summary>
+/// The question popups on the example's game scene, with its campaigns' levels, answered by their buttons.
+/// </summary>
+[Collection("Game")]
+public class QuestionPopupTests : PlayedLevel
+{
+    static readonly CampaignLevelIndex First = new CampaignLevelIndex { campaign = Campaign.FirstCampaign, levelIndex = 1 };
+
+    [Fact]
+    public void SelectorUnlockAndGiftAnswerTheirButtons()
+    {
+        Start(GameKind.Campaign, false, "lose.json");
+        GuiBase.TryShowDifficultySelectorPopup(First, true);
+        Assert.Contains("Popup DifficultySelectorPopup shown", log);
+        Tap<ConfirmPopup>("closeButton");
+        Assert.Equal("WorldMap FirstCampaign", The.scenesLogic.loadedScene);
+        GuiBase.TryShowDifficultySelectorPopup(First);
+        Tap<ConfirmPopup>("confirmButton");
+        Assert.Same(The.campaigns.GetLevelByIndex(Campaign.FirstCampaign, 1), The.nextLevel);
+        Assert.Equal("Game", The.scenesLogic.loadedScene);
+
+        The.campaigns.GetLevelByIndex(Campaign.FirstCampaign, 2).requirements.stars = 50;
+        ProgressLogic.SetLevelCompleted(Campaign.FirstCampaign, 1, 0);
+        GuiBase.TryShowDifficultySelectorPopup(new CampaignLevelIndex { campaign = Campaign.FirstCampaign, levelIndex = 2 });
+        Assert.Contains("Popup LevelUnlockPopup shown", log);
+        Tap<ConfirmPopup>("closeButton");
+        Assert.Contains("Popup LevelUnlockPopup closed", log);
+
+        int lives = Wealth.Get(WealthType.LIVES);
+        GuiBase.GiftResponsePopups(new GiftResponse { type = GiftType.LIFE, data = "Ann" }, null, null);
+        Tap<ConfirmPopup>("confirmButton");
+        Assert.Equal(lives + 1, Wealth.Get(WealthType.LIVES));
     }
 }

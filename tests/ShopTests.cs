@@ -23,19 +23,7 @@ public class ShopTests : System.IDisposable
     }
 
     // A registered popup prefab, a child for each GameObject or component field.
-    internal static T Make<T>() where T : IngamePopup { T popup = Popup<T>(); Fill(popup); return popup; }
-
-    static void Fill(Component owner)
-    {
-        foreach (var f in owner.GetType().GetFields())
-        {
-            var type = f.FieldType == typeof(GameObject) ? typeof(Transform) : f.FieldType;
-            if (!type.IsSubclassOf(typeof(Component))) continue;
-            Component part = Child<Transform>(owner.gameObject, f.Name).gameObject.AddComponent(type);
-            f.SetValue(owner, type == f.FieldType ? part : part.gameObject);
-            Fill(part);
-        }
-    }
+    internal static T Make<T>() where T : IngamePopup { T popup = Popup<T>(); GameScene.Parts(popup); return popup; }
 
     static GameObject Pack(Component screen, int i)
     {
