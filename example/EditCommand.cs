@@ -14,7 +14,10 @@ public static class EditCommand
     {
         GameScene.Prefabs().Back = GameObject.CreatePrefab("Back");
         EditorGuiWitch window = EditorWindow.GetWindow<EditorGuiWitch>();
-        window.Open(levelFile);
+        if (!window.Open(levelFile))
+        {
+            return 1;
+        }
         window.DrawGUI();
         foreach (string click in clicks)
         {

@@ -33,17 +33,24 @@ public abstract class EditorGui : EditorWindow
     protected abstract Section currentSection { get; }
 
     /// <summary>
-    /// Opens the level file in this window; a file that does not exist yet gets a new level.
+    /// Opens the level file in this window; a file that does not exist yet gets a new level. A file that
+    /// does not parse is logged and left as it is, and the window is not opened on it (false).
     /// </summary>
-    public void Open(string path)
+    public bool Open(string path)
     {
+        LevelConfig loaded = File.Exists(path) ? LevelConfig.Deserialize(File.ReadAllText(path)) : null;
+        if (loaded == null && File.Exists(path))
+        {
+            Debug.LogError("Level file " + path + " does not parse as a level's JSON; it is left as it is");
+            return false;
+        }
         The.editorGui = this;
         levelPath = path;
         prefabs = GamePrefabs.instance;
-        LevelConfig loaded = File.Exists(path) ? LevelConfig.Deserialize(File.ReadAllText(path)) : null;
         if (loaded != null) loaded.Check();
         OnLevelChanged(loaded != null ? loaded : CreateNewLevel());
         FillBushes();
+        return true;
     }
 
     private void OnGUI()
@@ -62,6 +69,16 @@ public abstract class EditorGui : EditorWindow
         if (currentMode == LevelEditorMode.Options)
         {
             EditOptionCustom();
+            GUILayout.BeginHorizontal();
+            foreach (WinCondition condition in Enum.GetValues(typeof(WinCondition)))
+            {
+                if (GUILayout.Button(condition.ToString()))
+                {
+                    level.WinCondition = condition;
+                    save();
+                }
+            }
+            GUILayout.EndHorizontal();
             EditOptionsPostCustom();
         }
         else

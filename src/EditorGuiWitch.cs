@@ -144,6 +144,9 @@ public class EditorGuiWitch : EditorGui
     {
         // The designer's value is clamped to 0..20. For example, typing 25 stores 20.
         IntField("TargetEmptyCells", ref level.TargetEmptyCells, x => Mathf.Clamp(x, 0, 20), true);
+        IntField("MoveLimit", ref level.MoveLimit, x => x, true);
+        IntField("TargetScore", ref level.TargetScore, x => x, true);
+        IntField("numberOfColours", ref level.numberOfColours, LimitNumberOfColors, true);
     }
 
     protected override void EditOptionsPostCustom()

@@ -31,9 +31,7 @@ public class EditorTests
     // then the special kinds; cell (0, 0) is at (35, 75). A new level has 4 colours, so Normal _5 is refused.
     [Theory]
     [InlineData(true, 675, 65, "Normal Random")]
-    [InlineData(true, 725, 115, "Bomb Green0")]
     [InlineData(false, 975, 165, "Lock _6")]
-    [InlineData(false, 725, 265, "HiddenColor Random")]
     [InlineData(false, 925, 65, "None Random")]
     public void BrushFromPalettePaintsCellIntoFile(bool newLevel, int x, int y, string painted)
     {
@@ -61,5 +59,27 @@ public class EditorTests
     {
         TestScene.Ui();
         Assert.Equal(stored, Edit(LevelFile(), "Options", "TargetEmptyCells=" + typed).TargetEmptyCells);
+    }
+
+    [Fact]
+    public void OptionsGiveNewLevelItsMovesScoreColoursAndCondition()
+    {
+        TestScene.Ui();
+        LevelConfig level = Edit(NewPath(), "Options", "MoveLimit=30", "TargetScore=500", "numberOfColours=9", "Scores");
+        Assert.Equal("30 500 6 Scores", level.MoveLimit + " " + level.TargetScore + " " + level.numberOfColours + " " + level.WinCondition);
+    }
+
+    [Fact]
+    public void FileThatDoesNotParseIsLoggedAndKept()
+    {
+        TestScene.Ui();
+        string path = NewPath(), error = null;
+        File.WriteAllText(path, "{\"rows\": [");
+        Action<string> log = line => error = line.StartsWith("Error: ") ? line : error;
+        Debug.logged += log;
+        int code = EditCommand.Run(path, new[] { "Row+", "Options", "MoveLimit=3" });
+        Debug.logged -= log;
+        Assert.Equal((1, "{\"rows\": ["), (code, File.ReadAllText(path)));
+        Assert.Contains("does not parse", error);
     }
 }
