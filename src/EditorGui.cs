@@ -38,8 +38,9 @@ public abstract class EditorGui : EditorWindow
     /// </summary>
     public bool Open(string path)
     {
-        LevelConfig loaded = File.Exists(path) ? LevelConfig.Deserialize(File.ReadAllText(path)) : null;
-        if (loaded == null && File.Exists(path))
+        bool exists = File.Exists(path);
+        LevelConfig loaded = exists ? LevelConfig.Deserialize(File.ReadAllText(path)) : null;
+        if (exists && loaded == null)
         {
             Debug.LogError("Level file " + path + " does not parse as a level's JSON; it is left as it is");
             return false;

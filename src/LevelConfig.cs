@@ -81,7 +81,8 @@ public class LevelConfig : LevelConfigAbstract
     }
 
     /// <summary>
-    /// A prefab level from its JSON; a missing number is 0 (the colours keep their default) and an unknown enum name keeps its default.
+    /// A prefab level from its JSON; a missing number is 0 (the colours keep their default) and an unknown
+    /// enum name keeps its default.
     /// </summary>
     public static LevelConfig DeserializeJson(JsonObject source)
     {
