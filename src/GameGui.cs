@@ -41,7 +41,7 @@ public class GameGui : MonoBehaviour
     {
         WinCondition condition = The.level.WinCondition;
         int target = condition == WinCondition.Scores ? The.level.TargetScore : Mathf.Max(0, The.gameLogic.GetLeftEmptyCells());
-        return string.Format(Localization.Get(condition.ToString()), target);
+        return string.Format(Localization.Get(condition == WinCondition.None ? "None" : "Goal" + condition), target);
     }
 
     public void SetWinCondition(WinCondition winCondition)

@@ -120,11 +120,13 @@ public class AccountTests
         var p = Start<PreWinLevelPopup>();
         GlobalSetup.bot = bot;
         The.levelAbstract = p.gameObject.AddComponent<LevelConfig>();
+        The.levelAbstract.WinCondition = WinCondition.EmptyCells;
         if (winText) p.loseTextLabel = Child<UILabel>(p.gameObject, "T");
         Object.Instantiate(Popup<LevelPausePopup>()).StartAnimation();
         bool closed = false;
         PreWinLevelPopup.ShowPopup(() => closed = true);
-        Assert.Single(Object.FindObjectsOfType(typeof(IngamePopup)));
+        var shown = (PreWinLevelPopup)Assert.Single(Object.FindObjectsOfType(typeof(IngamePopup)));
+        if (winText) Assert.Equal("Clear the board", shown.loseTextLabel.text);
         Host.Frame(ms / 1000f - 0.05f);
         Assert.False(closed);
         Host.Frame(0.1f);
