@@ -117,7 +117,7 @@ public class FirebaseReporter : AbstractStatisticReporter {
             case Boomlagoon.JSON.JSONValueType.Object:
             case Boomlagoon.JSON.JSONValueType.Array:
             case Boomlagoon.JSON.JSONValueType.Boolean:
-                return new Firebase.Analytics.Parameter(paramName, paramValue.Str);
+                return new Firebase.Analytics.Parameter(paramName, paramValue.Type == Boomlagoon.JSON.JSONValueType.String ? paramValue.Str : paramValue.ToString());
             case Boomlagoon.JSON.JSONValueType.Number:
                 return new Firebase.Analytics.Parameter(paramName, paramValue.Number);
             case Boomlagoon.JSON.JSONValueType.Ulong:

@@ -364,6 +364,7 @@ public class GuiBase
         }
         catch (Exception e)
         {
+            bigTextSpawned = false;
             Debug.LogError(e);
         }
 
@@ -478,10 +479,13 @@ public class GuiBase
 					case GiftType.UNLOCK_ACCEPTED:
 					    LevelConfigAbstract levelConfig = ProgressLogic.GetLevelConfig(ProgressLogic.GetMaxUnlockedLevelAndCampaign());
 					    LevelRequirements requirements = levelConfig.GetRequirements();
-						// These early returns skip both the onClose call and the shown-type
-						// record, so a later response of this type is checked again.
-						if (requirements == null) return;
-						if (!requirements.IsKeys()) return;
+						// These early returns skip the shown-type record, so a later response of
+						// this type is checked again; onClose still runs.
+						if (requirements == null || !requirements.IsKeys())
+						{
+							if (onClose != null) UIUtils.SetTimeout(onClose);
+							return;
+						}
 						ReceivedKeyPopup.ShowPopup(giftResponse, currentGifts, GiftType.UNLOCK_ACCEPTED, onClose);
 						break;
 					case GiftType.GIFT:
@@ -622,8 +626,8 @@ public class GuiBase
 					// Fades in from 0 to 1 over 0.3; sampling at 0 first prevents a one-frame
 					// flash at full alpha.
 					TweenAlpha alpha = TweenAlpha.Begin(GuiPrefabs.smallProgressBar.gameObject, 0.3f, 1);
-					alpha.Sample(0, false);
 					alpha.from = 0;
+					alpha.Sample(0, false);
 				}
 
 				SetProgress(0);

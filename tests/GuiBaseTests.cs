@@ -164,9 +164,12 @@ public class GuiBaseTests : IDisposable
     {
         The.campaigns.levels[0].requirements.keys = keys;
         GiftResponse gift = new GiftResponse { type = type };
-        GuiBase.GiftResponsePopups(gift, null, null);
+        int closes = 0;
+        GuiBase.GiftResponsePopups(gift, null, () => closes++);
         Assert.Equal(popup, Open()?.GetType());
         Open()?.Close();
+        TestScene.Frames(1);
+        Assert.Equal(1, closes);
         GuiBase.GiftResponsePopups(gift, null, null);
         Assert.Null(Open());
         Assert.Equal(popup != null, GuiBase.shownGiftPopupsList.Contains(type));
