@@ -114,10 +114,11 @@ public class FirebaseReporter : AbstractStatisticReporter {
     private Firebase.Analytics.Parameter getParam(Boomlagoon.JSON.JSONValue paramValue, string paramName) {
         switch (paramValue.Type) {
             case Boomlagoon.JSON.JSONValueType.String:
+                return new Firebase.Analytics.Parameter(paramName, paramValue.Str);
             case Boomlagoon.JSON.JSONValueType.Object:
             case Boomlagoon.JSON.JSONValueType.Array:
             case Boomlagoon.JSON.JSONValueType.Boolean:
-                return new Firebase.Analytics.Parameter(paramName, paramValue.Type == Boomlagoon.JSON.JSONValueType.String ? paramValue.Str : paramValue.ToString());
+                return new Firebase.Analytics.Parameter(paramName, paramValue.ToString());
             case Boomlagoon.JSON.JSONValueType.Number:
                 return new Firebase.Analytics.Parameter(paramName, paramValue.Number);
             case Boomlagoon.JSON.JSONValueType.Ulong:
