@@ -33,8 +33,8 @@ public class AccumulatedNumber : MonoBehaviour
         textAnimation.SetText(string.Format(format, number), true);
     }
 
-    public void UpdatePosition(Vector3 vector3)
+    public void UpdatePosition(Vector3 position)
     {
-        textAnimation.UpdateInitialPosition(vector3);
+        textAnimation.UpdateInitialPosition(position);
     }
 }

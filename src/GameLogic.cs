@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections;
 using System.Linq;
 public partial class GameLogic : GameLogicAbstract
 {
@@ -149,7 +148,7 @@ public partial class GameLogic : GameLogicAbstract
 		
 		originalBoardPosition = Board.transform.position;
 		
-		GameObject levelCopy = (GameObject) Instantiate(newLevelConfig.gameObject);
+		GameObject levelCopy = Instantiate(newLevelConfig.gameObject);
 
 		The.levelAbstract = levelCopy.GetComponent<LevelConfig>();
 
@@ -208,7 +207,7 @@ public partial class GameLogic : GameLogicAbstract
 	private AimPoint CreateAimPoint(GameObject prefab)
 	{
 		AimPoint aimPoint = new AimPoint();
-		aimPoint.aim = (GameObject)Instantiate(prefab);
+		aimPoint.aim = Instantiate(prefab);
 		aimPoint.renderer = aimPoint.aim.GetComponentInChildren<SpriteRenderer>();
 		aimPoint.enabled = false;
 		return aimPoint;
@@ -536,8 +535,8 @@ public partial class GameLogic : GameLogicAbstract
 			else
 				bonusBall.transform.position = Weapon.transform.position;
 
-			var c = bonusBall.GetComponent<CandyObject>() ?? bonusBall.AddComponent<NormalCandy>();
-			c.Drop();
+			var candy = bonusBall.GetComponent<CandyObject>() ?? bonusBall.AddComponent<NormalCandy>();
+			candy.Drop();
 
 			// Integer Random.Range excludes the upper bound, so the angle is -30 to 29 degrees.
 			int randomAngle = UnityEngine.Random.Range(-30, 30);
@@ -572,8 +571,8 @@ public partial class GameLogic : GameLogicAbstract
 				{
 					// Only empty cells touching a filled cell are candidate landing spots.
 					int ncount = 0;
-					ForEachNeighbour (cell, delegate(Cell obj)  {
-						if (!obj.IsEmpty ())
+					ForEachNeighbour (cell, delegate(Cell neighbourCell)  {
+						if (!neighbourCell.IsEmpty ())
 							ncount++;
 					});
 					if (ncount > 0) {
@@ -693,12 +692,12 @@ public partial class GameLogic : GameLogicAbstract
 				dir.x = -dir.x;
 			}
 			
-			var cs = Physics2D.OverlapCircleAll(current, BallRadius);
-			foreach (var c in cs)
+			var colliders = Physics2D.OverlapCircleAll(current, BallRadius);
+			foreach (var hitCollider in colliders)
 			{
-				if (c.gameObject.layer == LayerMask.NameToLayer("Ceil") || c.gameObject.layer == LayerMask.NameToLayer("Candy"))
+				if (hitCollider.gameObject.layer == LayerMask.NameToLayer("Ceil") || hitCollider.gameObject.layer == LayerMask.NameToLayer("Candy"))
 				{
-					Cell cell = GetLandCell(current, dir, c.GetComponent<CandyObject>());
+					Cell cell = GetLandCell(current, dir, hitCollider.GetComponent<CandyObject>());
 					return targetCell == cell;
 				}
 			}
@@ -772,8 +771,8 @@ public partial class GameLogic : GameLogicAbstract
 		
 		if (superAim && go != null)
 		{
-			CandyObject can = go.GetComponent<CandyObject>();
-			Cell landCell = GetLandCell(current, dir, can);
+			CandyObject candyObject = go.GetComponent<CandyObject>();
+			Cell landCell = GetLandCell(current, dir, candyObject);
 			AddAimPoint(landCell.globalPosition, true);
 		}
 		
@@ -830,16 +829,16 @@ public partial class GameLogic : GameLogicAbstract
 		// Three parallel rays are cast, through the centre and BallRadius to each side, so the
 		// whole width of the ball is swept and not just its centre line.
 		Vector2 centerFrom = oldPos + dir.normalized / 1.99f;
-		Vector2 centerTo = centerFrom + new Vector2(dir.y, -dir.x).normalized * BallRadius;
-		Vector2 centerTo2 = centerFrom + new Vector2(-dir.y, dir.x).normalized * BallRadius;
+		Vector2 rightFrom = centerFrom + new Vector2(dir.y, -dir.x).normalized * BallRadius;
+		Vector2 leftFrom = centerFrom + new Vector2(-dir.y, dir.x).normalized * BallRadius;
 		
 		if (RaycastCollision(centerFrom, dir, out hit, out pathTraveled))
 			return true;
 		
-		if (RaycastCollision(centerTo, dir, out hit, out pathTraveled))
+		if (RaycastCollision(rightFrom, dir, out hit, out pathTraveled))
 			return true;
 		
-		if (RaycastCollision(centerTo2, dir, out hit, out pathTraveled))
+		if (RaycastCollision(leftFrom, dir, out hit, out pathTraveled))
 			return true;
 		
 		pathTraveled = 1;
@@ -856,37 +855,37 @@ public partial class GameLogic : GameLogicAbstract
 			// Fraction of this step needed to reach the right wall, used to find the exact point
 			// where the path meets it.
 			float sideLength = (rightx - oldPos.x) / dir.x;
-			Vector2 p00 = new Vector2(rightx, oldPos.y + sideLength * dir.y);
+			Vector2 wallPoint = new Vector2(rightx, oldPos.y + sideLength * dir.y);
 			
 			float pathTraveled;
-			if (FlyAndCheckCollision(oldPos, p00, out pathTraveled, out hit))
+			if (FlyAndCheckCollision(oldPos, wallPoint, out pathTraveled, out hit))
 			{
-				resultPosition = Vector2.Lerp(oldPos, p00, pathTraveled);
+				resultPosition = Vector2.Lerp(oldPos, wallPoint, pathTraveled);
 				// Hitting something before the wall means no reflection happened, so the caller
 				// must keep dir.x.
 				return false;
 			}
 			
-			Vector2 p01;
+			Vector2 reflectedTarget;
 			{
-				p01 = new Vector2();
+				reflectedTarget = new Vector2();
 				// The part of the step beyond the wall is mirrored back inside. For example, p.x =
-				// 1.0, rightx = 1.2 and dir.x = 0.3 overshoot by 0.1, giving p01.x = 1.1; y keeps
+				// 1.0, rightx = 1.2 and dir.x = 0.3 overshoot by 0.1, giving reflectedTarget.x = 1.1; y keeps
 				// the unreflected target.
 				float partSideLength = dir.x - (rightx - p.x);
-				p01.x = (rightx - partSideLength);
-				p01.y = targetPositionIfNoCollision.y;
+				reflectedTarget.x = (rightx - partSideLength);
+				reflectedTarget.y = targetPositionIfNoCollision.y;
 			}
 			
-			if (FlyAndCheckCollision(p00, p01, out pathTraveled, out hit))
+			if (FlyAndCheckCollision(wallPoint, reflectedTarget, out pathTraveled, out hit))
 			{
-				resultPosition = Vector2.Lerp(p00, p01, pathTraveled);
+				resultPosition = Vector2.Lerp(wallPoint, reflectedTarget, pathTraveled);
 				// A hit after the wall still counts as a reflection, because the path has already
 				// turned.
 				return true;
 			}
 			
-			resultPosition = p01;
+			resultPosition = reflectedTarget;
 			return true;
 		}
 		
@@ -894,32 +893,32 @@ public partial class GameLogic : GameLogicAbstract
 		{
 			Vector2 oldPos = p;
 			float sideLength = (oldPos.x - leftx) / -dir.x;
-			Vector2 p00 = new Vector2(leftx, oldPos.y + sideLength * dir.y);
+			Vector2 wallPoint = new Vector2(leftx, oldPos.y + sideLength * dir.y);
 			
 			float pathTraveled;
-			if (FlyAndCheckCollision(oldPos, p00, out pathTraveled, out hit))
+			if (FlyAndCheckCollision(oldPos, wallPoint, out pathTraveled, out hit))
 			{
-				resultPosition = Vector2.Lerp(oldPos, p00, pathTraveled);
+				resultPosition = Vector2.Lerp(oldPos, wallPoint, pathTraveled);
 				return false;
 			}
 			
-			Vector2 p01;
+			Vector2 reflectedTarget;
 			{
-				p01 = new Vector2();
+				reflectedTarget = new Vector2();
 				// Mirror of the right-wall case: the overshoot past leftx is folded back to the
 				// right of it.
 				float partSideLength = -dir.x - (p.x - leftx);
-				p01.x = leftx + partSideLength;
-				p01.y = targetPositionIfNoCollision.y;
+				reflectedTarget.x = leftx + partSideLength;
+				reflectedTarget.y = targetPositionIfNoCollision.y;
 			}
 			
-			if (FlyAndCheckCollision(p00, p01, out pathTraveled, out hit))
+			if (FlyAndCheckCollision(wallPoint, reflectedTarget, out pathTraveled, out hit))
 			{
-				resultPosition = Vector2.Lerp(p00, p01, pathTraveled);
+				resultPosition = Vector2.Lerp(wallPoint, reflectedTarget, pathTraveled);
 				return true;
 			}
 			
-			resultPosition = p01;
+			resultPosition = reflectedTarget;
 			return true;
 		}
 		
@@ -948,12 +947,12 @@ public partial class GameLogic : GameLogicAbstract
 		}
 	}
 	
-	public static float GetAngle(Vector2 a)
+	public static float GetAngle(Vector2 direction)
 	{
 		
 		// Atan2 counts from +x, so subtracting 90 makes 0 point straight up and left positive. For
 		// example, (1,0) gives -90, and (-1,-1) gives -225, which wraps to 135.
-		float angle = Mathf.Atan2(a.y, a.x) * Mathf.Rad2Deg - 90.0f;
+		float angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg - 90.0f;
 		if (angle < -180)
 			angle += 360;
 		return angle;
@@ -994,7 +993,7 @@ public partial class GameLogic : GameLogicAbstract
 			return null;
 		}
 		
-		GameObject go = (GameObject)Instantiate(prefab);
+		GameObject go = Instantiate(prefab);
 		go.transform.parent = Board;
 		go.transform.localPosition = localPosition;
 		go.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -1065,7 +1064,7 @@ public partial class GameLogic : GameLogicAbstract
 	
 	private Cell GetLandCell(Vector3 position, Vector2 velocity, CandyObject candyObject)
 	{
-		Cell cell = GetAlignedPosition(position);
+		Cell cell = GetAlignedCell(position);
 
 		// If the aligned cell is occupied, the nearest empty neighbour of the candy that was hit
 		// is used. If that fails too, the point is moved back one unit against the flight
@@ -1103,7 +1102,7 @@ public partial class GameLogic : GameLogicAbstract
 			}
 
 			if (!cell.IsEmpty())
-				cell = GetAlignedPosition(position - new Vector3(velocity.normalized.x, velocity.normalized.y));
+				cell = GetAlignedCell(position - new Vector3(velocity.normalized.x, velocity.normalized.y));
 		}
 
 		if (!cell.IsEmpty())
@@ -1127,18 +1126,18 @@ public partial class GameLogic : GameLogicAbstract
 			{
 				// Points per ball are taken before the streak counter grows. The third match in a
 				// row (counter 2) gives 20 per ball, so 4 balls give 80 before the multiplier.
-				int score = 10 + successfulComboCounter
-				* 5;
+				int pointsPerBall = ScoresSetup.CandyBaseScore + successfulComboCounter
+				* ScoresSetup.SuccessfulComboMult;
 				successfulComboCounter++;
 				
 				// Double score turns on at the fifth match in a row and stays on until a normal
 				// ball lands without a match.
-				if (successfulComboCounter >= 5)
+				if (successfulComboCounter >= ScoresSetup.DoubleScoreModeStart)
 					SetDoubleScoreMode();
 
 				foreach (Cell fitCell in fits)
 				{
-					AddScore(score, fitCell.candy.gameObject, fitCell.candy.GetColor());
+					AddScore(pointsPerBall, fitCell.candy.gameObject, fitCell.candy.GetColor());
 					
 					fitCell.candy.BurnCoroutine();
 				}
@@ -1294,10 +1293,10 @@ public partial class GameLogic : GameLogicAbstract
 			{
 				foreach (var cell in row)
 				{
-					var lcc = cell.candy as LinkedCandy;
-					if (lcc != null && lcc.FitColor(color))
+					var linkedCandy = cell.candy as LinkedCandy;
+					if (linkedCandy != null && linkedCandy.FitColor(color))
 					{
-						lcc.Kill();
+						linkedCandy.Kill();
 					}
 				}
 			}
@@ -1357,12 +1356,12 @@ public partial class GameLogic : GameLogicAbstract
 		Pack();
 	}
 	
-	public static Vector3 GetTargetPosition(int columnn, int row)
+	public static Vector3 GetTargetPosition(int column, int row)
 	{
-		return new Vector3(columnn + (row % 2 == 1 ? 0.5f : 0), -row, 0);
+		return new Vector3(column + (row % 2 == 1 ? 0.5f : 0), -row, 0);
 	}
 	
-	private Cell GetAlignedPosition(Vector3 position)
+	private Cell GetAlignedCell(Vector3 position)
 	{
 		position -= The.gameLogic.Board.transform.position;
 		
@@ -1666,8 +1665,8 @@ public partial class GameLogic : GameLogicAbstract
 			}
 			ProgressLogic.SetLevelCompleted(The.level.Campaign, The.level.Index, score);
 
-			int starts = ProgressLogic.GetStars(The.level);
-			LevelStat.CollectLevelStat(The.level.IndexTotal, score, starts, string.Empty, true, !justCompleted, UsedBoostersCount(), startingRubies, Wealth.Get(WealthType.RUBIES) - startingRubies, Wealth.Get(WealthType.RUBIES));
+			int stars = ProgressLogic.GetStars(The.level);
+			LevelStat.CollectLevelStat(The.level.IndexTotal, score, stars, string.Empty, true, !justCompleted, UsedBoostersCount(), startingRubies, Wealth.Get(WealthType.RUBIES) - startingRubies, Wealth.Get(WealthType.RUBIES));
 		}
 		
 		SoundUtils.PlaySound(SoundFxManager.instance.gameWin, 1f);
@@ -1696,9 +1695,7 @@ public partial class GameLogic : GameLogicAbstract
 	
 	public void Pack()
 	{
-		bool change = PackRaw();
-		
-		if (change)
+		if (PackRaw())
 			StartCoroutine(ShiftLevel());
 	}
 	
@@ -1751,10 +1748,9 @@ public partial class GameLogic : GameLogicAbstract
 		Cell[] firstRow = cells[0];
 		// The goal counts empty top-row cells. The level is won once TargetEmptyCells minus that
 		// count reaches 0 or less.
-		int notNonEmptyCount = firstRow.Count (x => x.IsEmpty ());
+		int emptyCount = firstRow.Count (x => x.IsEmpty ());
 
-		int count = The.level.TargetEmptyCells - notNonEmptyCount;
-		return count;
+		return The.level.TargetEmptyCells - emptyCount;
 	}
 	
 	internal bool IsFirstRow(Cell cell)
@@ -1807,8 +1803,7 @@ public partial class GameLogic : GameLogicAbstract
 	
 	void MakeMove()
 	{
-		int moveCount = moves + 1;
-		moves = moveCount;
+		moves++;
 		
 		// Warning sounds play at 5 moves left and at the last move.
 		if (RemainingMoves() == 5)

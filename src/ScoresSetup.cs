@@ -7,7 +7,7 @@ public static class ScoresSetup
 {
     public const int CandyBaseScore = 10;
 
-    public const int SucessefullComboMult = 5;
+    public const int SuccessfulComboMult = 5;
 
     public const int DoubleScoreModeStart = 5;
 
