@@ -69,8 +69,7 @@ public class GuiBase
         }
         if (uiRootList.Count == 0)
         {
-            Transform transform = NGUITools.AddChild(null, Resources.Load("ui/UIRoot") as GameObject).transform;
-            transform.name = "!UIRoot";
+            NGUITools.AddChild(null, Resources.Load("ui/UIRoot") as GameObject).transform.name = "!UIRoot";
         }
     }
 
@@ -116,8 +115,7 @@ public class GuiBase
         float minimalHeight = GetMinimalHeight();
         // Takes the smaller ratio so the whole design area fits. For example, a 1536x1536 screen
         // with a 768x1024 minimum gives min(2, 1.5) = 1.5.
-        float koef = Math.Min(Screen.width / minimalWidth, Screen.height / minimalHeight);
-        resizeKoef = koef;
+        resizeKoef = Math.Min(Screen.width / minimalWidth, Screen.height / minimalHeight);
     }
 
     /// <summary>
@@ -259,17 +257,17 @@ public class GuiBase
                 }, onCancel);
                 break;
             case UnlockState.Locked:
-                string maxUnlockedLevel = string.Empty;
+                string progressInfo = string.Empty;
                 CampaignProgress campaignProgress = ProgressLogic.GetCampaignProgress(currentCampaign);
                 if (campaignProgress != null)
                 {
-                    maxUnlockedLevel = "Max level index: " + campaignProgress.maxUnlockedLevelIndex;
+                    progressInfo = "Max level index: " + campaignProgress.maxUnlockedLevelIndex;
                 }
                 else
                 {
-                    maxUnlockedLevel = "No progress for campaign";
+                    progressInfo = "No progress for campaign";
                 }
-                SmallItemPopup.ShowPopup(IconsHelper.Get(Icons.Warning), null, "Campaign " + currentCampaign + " is locked: " + maxUnlockedLevel, "Play other campaign", onCancel);
+                SmallItemPopup.ShowPopup(IconsHelper.Get(Icons.Warning), null, "Campaign " + currentCampaign + " is locked: " + progressInfo, "Play other campaign", onCancel);
                 break;
         }
 	}
@@ -278,7 +276,7 @@ public class GuiBase
     {
         if (Wealth.IsPremiumAccount())
         {
-            SmallItemPopup.ShowPopup(IconsHelper.Get(Icons.VIP), Localization.Get("AlreadyVip"), (Action)null);
+            SmallItemPopup.ShowPopup(IconsHelper.Get(Icons.VIP), Localization.Get("AlreadyVip"), null);
         }
         else if (The.rubySetup.MaxLives > Wealth.Get(WealthType.LIVES))
         {
@@ -564,10 +562,9 @@ public class GuiBase
         return UIRoot2D.manualHeight;
     }
 
-    public static Vector2 SetPosition(Vector2 globalPosition)
+    public static Vector2 FromWorldPositionToUI(Vector2 globalPosition)
     {
-        Vector3 point = GuiCamera.ViewportToWorldPoint(Camera.main.WorldToViewportPoint((Vector3) globalPosition));
-        return point;
+        return GuiCamera.ViewportToWorldPoint(Camera.main.WorldToViewportPoint((Vector3) globalPosition));
     }
 
     public static Vector2 FromUIPositionToWorld(Vector2 uiWorldPosition)
@@ -581,16 +578,14 @@ public class GuiBase
         // to match UIRoot-relative positions.
         Vector3 viewportPoint = Camera.main.WorldToViewportPoint((Vector3)globalPosition) - new Vector3(0.5f, 0.5f);
         viewportPoint = viewportPoint / resizeKoef;
-        Vector3 point = GuiCamera.ViewportToScreenPoint(viewportPoint);
-		return point;
+        return GuiCamera.ViewportToScreenPoint(viewportPoint);
     }
 
     public static Vector3 GetRelativeToRootPosition(Transform transform)
     {
 		var viewport = GuiCamera.WorldToViewportPoint(transform.position) - new Vector3(0.5f, 0.5f);
 		viewport = viewport / resizeKoef;
-		Vector3 point = GuiCamera.ViewportToScreenPoint(viewport);
-		return point;
+		return GuiCamera.ViewportToScreenPoint(viewport);
     }
     #endregion
 
@@ -682,11 +677,11 @@ public class GuiBase
 
 	public static void TweenRoundedFly(GameObject flyObject, float time, Transform fromTransform, Vector3 toUIRootPosition, Action action)
 	{
-		var flyingObjectTargetResizer = global::TweenRoundedFly.Begin(flyObject, time, toUIRootPosition);
-		flyingObjectTargetResizer.from = GetUIPositionFromCameraWorldPosition(fromTransform.position);
+		var flyTween = global::TweenRoundedFly.Begin(flyObject, time, toUIRootPosition);
+		flyTween.from = GetUIPositionFromCameraWorldPosition(fromTransform.position);
 		// The tween follows the game time scale, so pausing also freezes the flight.
-		flyingObjectTargetResizer.ignoreTimeScale = false;
-		EventDelegate.Set(flyingObjectTargetResizer.onFinished, () =>
+		flyTween.ignoreTimeScale = false;
+		EventDelegate.Set(flyTween.onFinished, () =>
 		{
 			if (action != null)
 			{

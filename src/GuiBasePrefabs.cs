@@ -78,7 +78,7 @@ public class GuiBasePrefabs : MonoBehaviour
                 // reference.
                 blockScreen.StopAnimation();
             }
-            GameObject instance = Instantiate(blockScreenPrefab.gameObject) as GameObject;
+            GameObject instance = Instantiate(blockScreenPrefab.gameObject);
             blockScreen = instance.GetComponent<BlockScreen>();
         }
     }

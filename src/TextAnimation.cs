@@ -58,7 +58,7 @@ public class TextAnimation : MonoBehaviour
     /// </summary>
     public void SetPosition(Vector3 position)
     {
-        transform.position = GuiBase.SetPosition(position);
+        transform.position = GuiBase.FromWorldPositionToUI(position);
     }
 
     /// <summary>
