@@ -149,7 +149,6 @@ public class BuyGoldBigScreenNew : IngamePopup
             {
                 EventDelegate.Set(last.onFinished, delegate()
                 {
-                    int j = 0;
                     AddActions();
                     foreach (BuyGoldButton button in buyGold)
                     {
@@ -159,7 +158,6 @@ public class BuyGoldBigScreenNew : IngamePopup
                             {
                             }
                         }
-                        j++;
                     }
                 }, true);
             }

@@ -51,14 +51,14 @@ public class BuyStarsScreenPopup : IngamePopup
 		for (int i = 0; i < buyGold.Count; i += 2)
 		{
 			GameObject button = buyGold[i];
-			KeyValuePair<int,int> pre = The.rubySetup.StarsExchangeRates[i];
+			KeyValuePair<int,int> pack = The.rubySetup.StarsExchangeRates[i];
 
 			NGUITools.SetActiveSelf(button, false);
 
 			// Key is treated as the star amount and Value as its ruby price; needed is what is
 			// left of Key after Value/StarToRubyRatio, with integer division.
-			int needed = pre.Key - pre.Value / The.rubySetup.StarToRubyRatio;
-			int given = pre.Key - ((needed > 0) ? needed : 0);
+			int needed = pack.Key - pack.Value / The.rubySetup.StarToRubyRatio;
+			int given = pack.Key - ((needed > 0) ? needed : 0);
 			// With needed at or below zero, given falls to Key+needed-1 and the bonus is shown as
 			// 1.
 			if (needed <= 0)
@@ -91,7 +91,7 @@ public class BuyStarsScreenPopup : IngamePopup
 
 			Transform priceButton = button.transform.FindChild("PriceButton");
 			Transform buttonLabel = priceButton.FindChild("ButtonLabel");
-			buttonLabel.GetComponent<UILabel>().text = pre.Value + " [ruby]";
+			buttonLabel.GetComponent<UILabel>().text = pack.Value + " [ruby]";
 		}
 		
 		if (Application.isPlaying || !Application.isEditor)
@@ -144,7 +144,6 @@ public class BuyStarsScreenPopup : IngamePopup
 			{
 				EventDelegate.Set(last.onFinished, delegate()
 				{
-					int j = 0;
 					AddActions();
 					foreach (GameObject button in buyGold)
 					{
@@ -154,7 +153,6 @@ public class BuyStarsScreenPopup : IngamePopup
 							{
 							}
 						}
-						j++;
 					}
 				}, true);
 			}
@@ -178,7 +176,7 @@ public class BuyStarsScreenPopup : IngamePopup
 	
 	private void BuyStarsForRubies(int starsKey)
 	{
-		if (Integration.ConvertRubiestoStarsWithBonus(starsKey))
+		if (Integration.ConvertRubiesToStarsWithBonus(starsKey))
 		{
 			if (onConvert == null)
 			{

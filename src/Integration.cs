@@ -64,7 +64,7 @@ public static class Integration
     /// <summary>
     /// Buys the star pack of StarsExchangeRates with this many stars for its ruby price.
     /// </summary>
-    public static bool ConvertRubiestoStarsWithBonus(int stars)
+    public static bool ConvertRubiesToStarsWithBonus(int stars)
     {
         foreach (KeyValuePair<int, int> pack in The.rubySetup.StarsExchangeRates)
         {

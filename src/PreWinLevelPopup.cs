@@ -25,7 +25,7 @@ public class PreWinLevelPopup : IngamePopup
 
         PreWinLevelPopup popup = PrefabLibrary.GetPreloadedPopup(typeof(PreWinLevelPopup)) as PreWinLevelPopup;
 
-        popup.SetLivesLeft();
+        popup.SetWinTextAndAutoClose();
         popup.onClose = onClose;
         // Closes any open pause popup so it can't sit on top of the pre-win notice.
         popup.CheckPausePopups();
@@ -37,7 +37,7 @@ public class PreWinLevelPopup : IngamePopup
         LevelPausePopup.CloseInstance();
     }
 
-    internal void SetLivesLeft()
+    internal void SetWinTextAndAutoClose()
     {
         // Closes itself after 2000 ms, 800 ms for bots, plus 700 ms when there is a win-condition
         // text: 2700 ms for a player.

@@ -11,9 +11,9 @@ public class WaitingRubyPopup : IngamePopup, IResourcesListener
     /// </summary>
     private static WaitingRubyPopup popup;
 
-    public void SetRubies(int get)
+    public void SetRubies(int rubies)
     {
-        this.rubyCount = get;
+        this.rubyCount = rubies;
     }
 
     protected override void ManualAwake()
