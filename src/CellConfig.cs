@@ -104,7 +104,7 @@ public class CellConfig
         return result;
     }
 
-    public bool isAvalable
+    public bool isAvailable
     {
         get { return true; }
     }

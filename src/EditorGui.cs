@@ -50,7 +50,7 @@ public abstract class EditorGui : EditorWindow
         prefabs = GamePrefabs.instance;
         if (loaded != null) loaded.Check();
         OnLevelChanged(loaded != null ? loaded : CreateNewLevel());
-        FillBushes();
+        FillBrushes();
         return true;
     }
 
@@ -180,7 +180,7 @@ public abstract class EditorGui : EditorWindow
         if (saveChange) save();
     }
 
-    protected abstract void FillBushes();
+    protected abstract void FillBrushes();
     protected abstract void EditOptionCustom();
     protected abstract void EditOptionsPostCustom();
     public abstract List<ItemKind> GetAllowedItemKindsForTarget();

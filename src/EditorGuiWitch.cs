@@ -70,21 +70,21 @@ public class EditorGuiWitch : EditorGui
     /// colour, then the uncolored special kinds with Random, then the Empty eraser last. The brush
     /// lists are recreated on each call.
     /// </summary>
-    protected override void FillBushes()
+    protected override void FillBrushes()
     {
         List<GUIContent> brushesList = new List<GUIContent>();
         brushKinds = new List<BrushKind>();
         brushColors = new List<ColorKind>();
         brushCandies = new List<ItemKind>();
 
-        List<ItemKind> ks = new List<ItemKind>
+        List<ItemKind> colorableKinds = new List<ItemKind>
         {
             ItemKind.Normal,
             ItemKind.Bomb,
             ItemKind.Lock,
             ItemKind.Linked,
         };
-        foreach (ItemKind itemKind in ks)
+        foreach (ItemKind itemKind in colorableKinds)
         {
             foreach (ColorKind colorKind in Enum.GetValues(typeof(ColorKind)))
             {
@@ -116,7 +116,7 @@ public class EditorGuiWitch : EditorGui
     /// cellKind alone. NoBackground keeps the item. None and Jelly reach the default branch after
     /// the colour has already changed.
     /// </summary>
-    private static void PainCell(CellConfig cell, BrushKind brush, ItemKind candy, ColorKind color)
+    private static void PaintCell(CellConfig cell, BrushKind brush, ItemKind candy, ColorKind color)
     {
         cell.startColor = color;
         switch (brush)
@@ -235,7 +235,7 @@ public class EditorGuiWitch : EditorGui
                             // saved at once.
                             if (currentBrush != BrushKind.Candy || CheckItem(j, i, currentBrushCandy))
                             {
-                                PainCell(cell, currentBrush, currentBrushCandy, currentBrushColor);
+                                PaintCell(cell, currentBrush, currentBrushCandy, currentBrushColor);
                                 save();
                             }
                         }
@@ -315,7 +315,7 @@ public class EditorGuiWitch : EditorGui
     {
         get
         {
-            return 17;
+            return LevelConfig.Columns;
         }
     }
 

@@ -26,7 +26,7 @@ public enum ArtifactKind
 }
 
 /// <summary>
-/// PainCell handles only Empty, Candy and NoBackground. None and Jelly are logged as unknown.
+/// PaintCell handles only Empty, Candy and NoBackground. None and Jelly are logged as unknown.
 /// </summary>
 public enum BrushKind
 {

@@ -22,20 +22,20 @@ public static class Races
 	/// </summary>
 	public static Race GetRaceFromPrefs(string key)
 	{
-		var raceInts = new List<Race>() { Race.None};
-		raceInts.AddRange(The.setup.AllowedRaces);
+		var races = new List<Race>() { Race.None};
+		races.AddRange(The.setup.AllowedRaces);
 		
-		var race = new PrefsInt(key, 0);
+		var raceIndex = new PrefsInt(key, 0);
 		var currRace = Race.None;
 		
 		// An out-of-range stored index falls back to Race.None.
-		if(raceInts.Count > race)
+		if(races.Count > raceIndex)
 		{
-			currRace = raceInts[race];
+			currRace = races[raceIndex];
 		}
 		else
 		{
-			Debug.Log("Current race not found:" + race);
+			Debug.Log("Current race not found:" + raceIndex);
 		}
 		
 		return currRace;
