@@ -39,24 +39,24 @@ public static class ShareFunctions
 			currentHeroLevel = level
 		};
     }
-    public static ShareObject GetShareObjectBonus (BonusResponse kind) {
+    public static ShareObject GetShareObjectBonus (BonusResponse bonus) {
         Dictionary<string, string> parameters = new Dictionary<string, string> ();
-        string photoUrl = GetImageFolder () + "Bonus/" + kind.rewardType + ".png";
+        string photoUrl = GetImageFolder () + "Bonus/" + bonus.rewardType + ".png";
         // The day is stored zero-based and shared one-based, e.g. day 0 becomes "1".
-        parameters.Add("day", (kind.day + 1).ToString());
-        parameters.Add("bonusAmount", RewardHelper.GetRewardName(kind, false));
+        parameters.Add("day", (bonus.day + 1).ToString());
+        parameters.Add("bonusAmount", RewardHelper.GetRewardName(bonus, false));
 
         // Item rewards replace the reward-type picture with the artifact picture.
-        if (kind.rewardType == RewardType.ITEM)
+        if (bonus.rewardType == RewardType.ITEM)
         {
-            photoUrl = GetImageFolder() + "Artifact/" + kind.GetArtifactKind() + ".png";
+            photoUrl = GetImageFolder() + "Artifact/" + bonus.GetArtifactKind() + ".png";
         }
 
-        switch (kind.bonusType) {
+        switch (bonus.bonusType) {
             case BonusType.PER_DAY_CHAINED:
-                var ogj = new ShareObject(ShareActionTypes.BonusDaily, photoUrl, parameters);
-                UnityEngine.Debug.Log(ogj);
-                return ogj;
+                var shareObject = new ShareObject(ShareActionTypes.BonusDaily, photoUrl, parameters);
+                UnityEngine.Debug.Log(shareObject);
+                return shareObject;
             case BonusType.REFERRAL:
                 return new ShareObject (ShareActionTypes.BonusReferral, photoUrl, parameters);
             case BonusType.PER_DAY:                
@@ -95,10 +95,9 @@ public static class ShareFunctions
         }
 
         string photoUrl = GetImageFolder() + "Items/" + itemName + ".png";
-        ShareObject shareObject = new ShareObject (actionType, photoUrl, parameters) {
+        return new ShareObject (actionType, photoUrl, parameters) {
             itemType = itemType
         };
-        return shareObject;
     }
 
     public static string GetDomain ()

@@ -24,7 +24,7 @@ public class SpellPopupTutorial : MonoBehaviour
 			return;
 		
 		// Each call creates a new instance; Comix refers only to the latest one.
-		Comix = (GameObject)GameObject.Instantiate(comixPrefab);
+		Comix = GameObject.Instantiate(comixPrefab);
 		Comix.transform.parent = this.transform;
 		Comix.transform.localPosition = Vector3.zero;
 		Comix.transform.localScale = Vector3.one;

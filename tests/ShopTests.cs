@@ -27,11 +27,11 @@ public class ShopTests : System.IDisposable
 
     static GameObject Pack(Component screen, int i)
     {
-        GameObject b = Child<UIPanel>(screen.gameObject, "Pack" + i).gameObject;
-        Child<UILabel>(b, "Money");
-        Child<UILabel>(Child<UILabel>(b, "BonusButton").gameObject, "BonusLabel");
-        Child<UILabel>(Child<UILabel>(b, "PriceButton").gameObject, "ButtonLabel");
-        return b;
+        GameObject pack = Child<UIPanel>(screen.gameObject, "Pack" + i).gameObject;
+        Child<UILabel>(pack, "Money");
+        Child<UILabel>(Child<UILabel>(pack, "BonusButton").gameObject, "BonusLabel");
+        Child<UILabel>(Child<UILabel>(pack, "PriceButton").gameObject, "ButtonLabel");
+        return pack;
     }
 
     static string[] Labels(GameObject pack) =>
